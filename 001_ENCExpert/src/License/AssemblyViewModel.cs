@@ -1,0 +1,25 @@
+using System;
+
+using System.Reflection;
+using CKTLicense.Client.Core.Lib;
+using CKTLicense.Client.Core.Lib.Utils;
+
+namespace ENCExpert.License
+{
+    public class AssemblyViewModel
+    {
+        #region Свойства
+
+        public String AssemblyProductName { get; set; }
+        public String AssemblyFileVersion { get; set; }
+        public String AssemblyCopyRight { get; set; }
+
+        #endregion
+
+        #region Ctors
+        
+        public AssemblyViewModel() { }
+
+        #endregion
+    }
+}

@@ -1,0 +1,57 @@
+using S57Lib.Errors;
+using S57Lib.Progress;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace S57Lib
+{
+    /// <summary>
+    /// Runs the analyzers built by CreateAnalizers. For an S57Tree they run in parallel with
+    /// progress reporting, otherwise one after another.
+    /// </summary>
+    public abstract class IAnalized
+    {
+        [ErrorsValidation]
+        public ConcurrentBag<Error> Errors { get; private set; } = new ConcurrentBag<Error>();
+
+        protected List<IAnalizer> Analizers { get; private set; } = new List<IAnalizer>();
+
+        protected abstract void CreateAnalizers();
+
+        public void Analize()
+        {
+            this.CreateAnalizers();
+            IAnalized analized = this;
+            if (analized is S57Tree tree)
+            {
+                tree.StepProgress.Step = Step.Analizer;
+                tree.StepProgress.MaxProgress = this.Analizers.Count;
+                _ = Parallel.ForEach(this.Analizers, (a) =>
+                {
+                    // With a filter set, only analyzer types listed in DocumentAnalizers run, and
+                    // progress is not advanced.
+                    if (tree.CheckFilter != null)
+                    {
+                        if (tree.CheckFilter?.DocumentAnalizers.Contains(a.GetType()) == true)
+                        {
+                            a.Analize();
+                        }
+                    }
+                    else
+                    {
+                        a.Analize();
+                        // Progress++ is not atomic, so parallel analyzers can lose increments.
+                        tree.StepProgress.Progress++;
+                    }
+                });
+                return;
+            }
+            foreach (var an in this.Analizers)
+            {
+                an.Analize();
+            }
+            return;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace S57Lib.S57Attribute
+{
+    public class CATQUAValidationAttribute : IntValidationAttribute
+    {
+        public override bool IsValid(object value)
+        {
+            // Null passes, and present values must lie between 1 and 6.
+            if (value == null)
+            {
+                return true;
+            }
+
+            var i = (int)value;
+            return 1 <= i && i <= 6;
+            // ALL other values are reserved.
+        }
+    }
+
+}

@@ -1,0 +1,16 @@
+namespace S57Lib.S57Attribute
+{
+    class CATSLOValidationAttribute : IntValidationAttribute
+    {
+
+        /// <summary>
+        /// A missing value passes. Otherwise the value must unbox to an int from 1 to 7.
+        /// </summary>
+        public override bool IsValid(object value)
+        {
+            if (value == null)
+                return true;
+            return 1 <= (int)value && (int)value <= 7;
+        }
+    }
+}

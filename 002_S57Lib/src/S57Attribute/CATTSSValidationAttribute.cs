@@ -1,0 +1,15 @@
+namespace S57Lib.S57Attribute
+{
+    public class CATTSSValidationAttribute : IntValidationAttribute
+    {
+        /// <summary>
+        /// A missing value passes. Only codes 1 and 2 are accepted.
+        /// </summary>
+        public override bool IsValid(object value)
+        {
+            if (value == null)
+                return true;
+            return 1 <= (int)value && (int)value <= 2;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace S57Lib.S57Attribute
+{
+    public class CAT_TSValidationAttribute : ListValidationAttribute
+    {
+        /// <summary>
+        /// Each listed code must lie in 1..3. Both ends are inclusive.
+        /// </summary>
+        protected override bool Check(int i)
+        {
+            return 1 <= i && i <= 3;
+        }
+    }
+}

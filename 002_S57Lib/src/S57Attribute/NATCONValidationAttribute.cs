@@ -1,0 +1,12 @@
+namespace S57Lib.S57Attribute
+{
+    public class NATCONValidationAttribute : ListValidationAttribute
+    {
+
+        protected override bool Check(int i)
+        {
+            // Each listed code must lie in 1..9. Both ends are inclusive.
+            return 1 <= i && i <= 9;
+        }
+    }
+}

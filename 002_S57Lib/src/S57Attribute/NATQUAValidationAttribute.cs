@@ -1,0 +1,11 @@
+namespace S57Lib.S57Attribute
+{
+    public class NATQUAValidationAttribute : ListValidationAttribute
+    {
+        protected override bool Check(int i)
+        {
+            // Each listed code must lie in 1..10. Both ends are inclusive.
+            return 1 <= i && i <= 10;
+        }
+    }
+}

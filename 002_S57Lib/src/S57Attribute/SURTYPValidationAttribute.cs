@@ -1,0 +1,15 @@
+namespace S57Lib.S57Attribute
+{
+    public class SURTYPValidationAttribute : IntValidationAttribute
+    {
+
+        public override bool IsValid(object value)
+        {
+            int i = (int)value;
+            // Code 3 is excluded, so only 1, 2 and 4 pass.
+            if (i == 3)
+                return false;
+            return 1 <= i && i <= 4;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace S57Lib.S57Attribute
+{
+    public class TECSOUValidationAttribute : ListValidationAttribute
+    {
+
+        protected override bool Check(int i)
+        {
+            // Each listed code must lie in 1..14. Both ends are inclusive.
+            return 1 <= i && i <= 14;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace S57Lib.S57Attribute
+{
+    public class TRAFICValidationAttribute : IntValidationAttribute
+    {
+        public override bool IsValid(object value)
+        {
+            // A missing value passes. Otherwise the value must unbox to an int from 1 to 4.
+            if (value == null)
+                return true;
+            return 1 <= (int)value && (int)value <= 4;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using NetTopologySuite.Operation.Union;
+using S57Lib.Catalog;
+using S57Lib.Object.Feature;
+using S57Lib.S57ObjectError.UWTROC;
+using S57Lib.S57Objects;
+using S57Lib.S57Objects.M;
+using S57Lib.S57Objects.S;
+using S57Lib.S57Objects.U;
+
+namespace S57Lib.S57CheckedAttribute.UWTROC;
+
+/// <summary>
+/// Dredged-area counterpart of the EXPSOU 3 depth-area check, for point rocks only. The finding
+/// lists the related objects rather than their FRIDs.
+/// </summary>
+public class UwtrocExpsou3Drgare1CheckedAttribute : S57ObjectCheckedAttribute
+{
+    internal override Errors.Error? Check(S57Object s57Object)
+    {
+        if (s57Object.FRID.Geometry?.IsValid != true) return null;
+        if (s57Object.FRID.PRIM != PRIM.P) return null;
+        var uWTROC = (S57Lib.S57Objects.UWTROC)s57Object;
+        if(!uWTROC.VALSOU.HasValue) return null;
+        if (uWTROC.EXPSOU is not 3) return null;
+        // Lazy query; it is evaluated once by the loop below.
+        var s57Objects = s57Object.FRID.S57Tree.S57Objects.OfType<DRGARE>()
+            .Where(m => m.FRID.Geometry?.IsValid == true && m.FRID.PRIM == PRIM.A)
+            .Where(m => m.DRVAL2 is not null && uWTROC.VALSOU <= m.DRVAL2);
+        var frids = new List<S57Object>();
+        foreach (var s57ObjectSoundg in s57Objects)
+        {
+            if (s57Object.FRID.Geometry.Within(s57ObjectSoundg.FRID.Geometry))
+            {
+                frids.Add(s57ObjectSoundg);
+            }
+        }
+        if (frids.Count == 0) return null;
+        return new UwtrocExpsou3Drgare1()
+        {
+            S57Object = s57Object,
+            RelatedObjects = frids
+        };
+    }
+}

@@ -1,0 +1,36 @@
+using S57Lib.Object.Feature;
+using System.Collections.Generic;
+
+namespace S57Lib.S57Objects;
+
+/// <summary>
+/// There is no Description override and the PRIM list is empty, so no geometry kind is listed as
+/// valid. SCAMIN is never permitted.
+/// </summary>
+public class COMPS
+	:
+	S57Object,
+	IMag,
+	IInfo,
+	IText,
+	IPicrep,
+	IScam
+{
+	public double? CSIZE  { set; get; }
+	public double? VALACM { set; get; }
+	public double? VALMAG { set; get; }
+	public int?    RYRMGV { set; get; }
+	public string? INFORM { set; get; }
+	public string? NINFOM { set; get; }
+	public string? NTXTDS { set; get; }
+	public string? TXTDSC { set; get; }
+	public string? PICREP { set; get; }
+	public uint?   SCAMAX { set; get; }
+	public uint?   SCAMIN { set; get; }
+
+	private static List<PRIM> pRIMs = new() { };
+	protected override List<PRIM> ValidPRIMS => pRIMs;
+
+	public override bool ScaminNotPermitted() => true;
+	public COMPS() { }
+}

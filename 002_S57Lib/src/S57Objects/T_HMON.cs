@@ -1,0 +1,48 @@
+using S57Lib.Object.Feature;
+using S57Lib.S57Attribute;
+using S57Lib.S57CheckedAttribute.InvalidAttributeValue;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+namespace S57Lib.S57Objects
+{
+    [InvalidAttributeValue1Checked]
+    public class T_HMON : S57Object, IName, IInfo, IText, IScam
+    {
+        public string NOBJNM { get; set; }
+        public string OBJNAM { get; set; }
+        /// <summary>
+        /// T_ACWL has no Required attribute, unlike T_MTOD and T_VAHC.
+        /// </summary>
+        [T_ACWLValidation]
+        public int? T_ACWL { get; set; }
+        [Required, T_MTODValidation]
+        public int? T_MTOD { get; set; }
+        /// <summary>
+        /// Required rejects a T_VAHC that is null, empty or whitespace-only.
+        /// </summary>
+        [Required]
+        public string T_VAHC { get; set; }
+        [STATUSValidation]
+        public List<int> STATUS { get; set; }
+        public string INFORM { get; set; }
+        public string NINFOM { get; set; }
+        public string NTXTDS { get; set; }
+        public string TXTDSC { get; set; }
+        public uint? SCAMAX { get; set; }
+        public uint? SCAMIN { get; set; }
+        private static List<PRIM> pRIMs = new() { PRIM.P, PRIM.A };
+        protected override List<PRIM> ValidPRIMS { get { return pRIMs; } }
+
+        public override string Description { get => "Tide - harmonic prediction"; }
+
+        /// <summary>
+        /// Fixed at 1, the value shared by the tide types, against 2 for the tidal stream
+        /// predictions.
+        /// </summary>
+        public override int? ScaminScale()
+        {
+            return 1;
+        }
+    }
+}

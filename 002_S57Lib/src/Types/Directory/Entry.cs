@@ -1,0 +1,16 @@
+using System.IO;
+using S57Lib.Service;
+using System.ComponentModel.DataAnnotations;
+
+namespace S57Lib.Types.Directory
+{
+    /// <summary>
+    /// One directory entry: a field tag with its length and position.
+    /// </summary>
+    public struct Entry
+    {
+        public string tag;
+        public int length;
+        public int position;
+    }
+}
