@@ -47,6 +47,9 @@ namespace ENCExpert
             if (licenseValidatorViewModel.IsLicenseValid == false)
             {
                 var aboutWindow = new AboutWindow();
+                // The hidden main window would keep the application alive after the about window
+                // is closed by its title bar, so closing it ends the application too.
+                aboutWindow.Closed += (sender, args) => Shutdown();
                 aboutWindow.ShutDownOk(1);
                 return false;
             }

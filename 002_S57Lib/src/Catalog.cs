@@ -4,8 +4,6 @@ using S57Lib.Errors;
 using S57Lib.Object;
 using S57Lib.Types;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.IO;
 
 namespace S57Lib
 {
@@ -21,7 +19,6 @@ namespace S57Lib
         public Catalog(bool checkCatdExtentsDontMatch = true) => CheckCatdExtentsDontMatch = checkCatdExtentsDontMatch;
         public readonly bool CheckCatdExtentsDontMatch;
         public List<CATD> CATDs = new();
-        public ConcurrentBag<Error> Errors = new();
         public Ddr Ddr { get; set; }
         public FileInfo FileInfo { get; private set; }
         public string Directory { get; private set; }

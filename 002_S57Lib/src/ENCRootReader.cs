@@ -1,10 +1,5 @@
-using S57Lib.Errors;
 using S57Lib.S57DocumentError;
 using S57Lib.UpdateErrors;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using S57Lib.S57DocumentError.RelatedObjDoesntExist;
 
 namespace S57Lib
 {
@@ -37,6 +32,7 @@ namespace S57Lib
                 {
                     var str = info.Name.Split('.')[0];
                     S57Tree s57Tree0 = new();
+                    s57Tree0.Catalog = Catalog.CheckCatdExtentsDontMatch ? Catalog : null;
                     // One unreadable base cell stops the whole directory read.
                     if (!s57Tree0.ReadFile(info.FullName)) return false;
                     if (Catalog != null)
@@ -49,7 +45,7 @@ namespace S57Lib
                             Catalog.Errors.Add(tmp);
                         }
                     }
-                    S57Trees[info.Name] = new();
+                    S57Trees[info.Name] = s57Tree0;
                     int i = 1;
                     // Updates are looked up in order .001, .002 and so on; the first missing
                     // number ends the search, so a gap hides every later update.
@@ -60,6 +56,7 @@ namespace S57Lib
                         string p2 = System.IO.Path.Combine(dir, temp);
                         if (!new FileInfo(p2).Exists) break;
                         S57Tree s57Tree1 = new();
+                        s57Tree1.Catalog = s57Tree0.Catalog;
                         // An update that fails to read is skipped without being compared, and the
                         // next number is still tried.
                         if (s57Tree1.ReadFile(p2))

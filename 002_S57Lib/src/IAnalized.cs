@@ -1,8 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.Progress;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 
 namespace S57Lib
 {
@@ -41,8 +39,10 @@ namespace S57Lib
                     else
                     {
                         a.Analize();
-                        // Progress++ is not atomic, so parallel analyzers can lose increments.
-                        tree.StepProgress.Progress++;
+                        lock (tree.StepProgress)
+                        {
+                            tree.StepProgress.Progress++;
+                        }
                     }
                 });
                 return;

@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
@@ -33,7 +29,7 @@ namespace S57Lib
         private bool geoStart;
 
         /// <summary>
-        /// Holds the DSRS, VRID and FRID records in the order they appear in the file. The child
+        /// Holds the DSRC, VRID and FRID records in the order they appear in the file. The child
         /// fields of each record are attached to these objects, not added here.
         /// </summary>
         public readonly List<object> Objects = new List<object>();
@@ -56,6 +52,12 @@ namespace S57Lib
         public Ddr Ddr { get; protected set; }
 
         public FileInfo FileInfo { get; set; }
+
+        /// <summary>
+        /// The tree the records are read for; each FRID gets it on creation, so its fields can
+        /// report to the tree while the file is still being parsed.
+        /// </summary>
+        public S57Tree S57Tree { get; set; }
 
         protected virtual void CheckDatasetSize(long Length) { }
 
@@ -190,7 +192,7 @@ namespace S57Lib
                     ActualValue = c
                 });
             }
-            c = Objects.OfType<VRID>().Where(v => v.RCNM == RCNM.FE).Count();
+            c = Objects.OfType<VRID>().Where(v => v.RCNM == RCNM.VF).Count();
             if (c != NOFA)
             {
                 FileErrors.Add(new RecordCountNOFA
@@ -324,9 +326,9 @@ namespace S57Lib
                                             RepeatingFieldForDSPM(x);
                                         }
                                         break;
-                                    case "DSRS":
-                                        DSRC dSRS = new DSRC(arrayIEnumerator);
-                                        Objects.Add(dSRS);
+                                    case "DSRC":
+                                        DSRC dSRC = new DSRC(arrayIEnumerator);
+                                        Objects.Add(dSRC);
                                         break;
                                     // VRID is the owner for the ATTV, VRPC, VRPT, SGCC, SG*, ARCC
                                     // and arc fields that follow it. Those fields are attached to
@@ -668,6 +670,7 @@ namespace S57Lib
                                     // and FSPT fields that follow it.
                                     case "FRID":
                                         FRID = new FRID(arrayIEnumerator);
+                                        FRID.S57Tree = S57Tree;
                                         Objects.Add(FRID);
 
                                         // A feature delete instruction may carry only its FRID
@@ -807,20 +810,20 @@ namespace S57Lib
                                         {
                                             do
                                             {
-                                                NATF NAFT = new NATF(arrayIEnumerator, FRID);
+                                                NATF NATF = new NATF(arrayIEnumerator, FRID);
                                                 if (FRID.NATFS == null)
                                                 {
                                                     FRID.NATFS = new List<NATF>();
                                                 }
-                                                FRID.NATFS.Add(NAFT);
-                                                if (FRID.ATTLS.Where(a => a == NAFT.ATTL).Count() == 1)
+                                                FRID.NATFS.Add(NATF);
+                                                if (FRID.ATTLS.Where(a => a == NATF.ATTL).Count() == 1)
                                                 {
-                                                    FileErrors.Add(new AttributeCodeRepeated((Attr)NAFT.ATTL)
+                                                    FileErrors.Add(new AttributeCodeRepeated((Attr)NATF.ATTL)
                                                     {
                                                         FRID = FRID
                                                     });
                                                 }
-                                                FRID.ATTLS.Add(NAFT.ATTL);
+                                                FRID.ATTLS.Add(NATF.ATTL);
                                             } while (!arrayIEnumerator.IsEnd);
                                         }
                                         FieldAfterDeleteInstruction(field.Key);

@@ -1,12 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.S57DocumentError.EmptyRef;
-using S57Lib.S57DocumentError.Isolate.Dataset;
-using S57Lib.S57DocumentError.Isolate.Record;
-using S57Lib.S57DocumentError.Isolate.UnKnowField;
-using S57Lib.S57DocumentError.VectorRecord;
-using S57Lib.S57Objects;
 
 
 namespace S57Lib

@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
@@ -123,6 +119,7 @@ namespace S57Lib
                 // DSPM.
                 update.COMF = this.DSPM.COMF;
                 update.SOMF = this.DSPM.SOMF;
+                update.S57Tree = Base.S57Tree;
 
                 if (!update.ReadFile(updFilePath))
                 {
@@ -409,7 +406,7 @@ namespace S57Lib
             UpdateATTFS(fRID, uFRID, AALL, errors);
             UpdateNATFS(fRID, uFRID, NALL, errors);
             UpdateFFPTS(fRID, uFRID, errors);
-            CheckFFPTS(uFRID, errors);
+            CheckFFPTS(fRID, errors);
             UpdateFSPTS(fRID, uFRID, errors);
             CheckFSPTS(fRID, errors);
             return true;
@@ -1064,7 +1061,7 @@ namespace S57Lib
                         (fSPT.NAME.RCNM != RCNM.VI && fSPT.NAME.RCNM != RCNM.VC))) continue;
                     if (fd != null && (fd.Errors.FirstOrDefault(e => e is ImportError) == null ||
                         (fSPT.NAME.RCNM != RCNM.VI && fSPT.NAME.RCNM != RCNM.VC))) continue;
-                    this.Errors.Add(new RelatedObjDoesntExistFSPT(){FRID = fRID, NAME = fSPT.NAME});
+                    errors.Add(new RelatedObjDoesntExistFSPT(){FRID = fRID, NAME = fSPT.NAME});
                 }
             }
         }

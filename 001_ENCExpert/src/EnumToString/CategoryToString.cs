@@ -1,4 +1,3 @@
-using System.Text.Json.Serialization;
 using S57Lib.Errors;
 
 namespace ENCExpert.EnumToString

@@ -13,7 +13,7 @@ namespace ENCExpert.EnumToString
             switch (step)
             {
                 case Step.ISO8221:
-                    return "ISO8221";
+                    return "ISO8211";
                 case Step.VRIDS:
                     return "VRIDS";
                 case Step.FRIDS:

@@ -1,8 +1,5 @@
 using System;
 
-using System.Reflection;
-using CKTLicense.Client.Core.Lib;
-using CKTLicense.Client.Core.Lib.Utils;
 
 namespace ENCExpert.License
 {

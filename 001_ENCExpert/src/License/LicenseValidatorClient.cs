@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using CKTLicense.Client.Core.Lib.License.Validator;
-using ENCExpert;
 
 namespace ENCExpert.License
 {

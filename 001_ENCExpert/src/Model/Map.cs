@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -7,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using S57Lib;
 using S57Lib.Errors;
-using S57Lib.Progress;
 using S57Lib.Vld;
 using ENCExpert.Dictionaries;
 using ENCExpert.EnumToString;
@@ -393,7 +391,7 @@ namespace ENCExpert.Model
         /// Adds one group node with its critical, error and warning counts, then one title node per
         /// error title, sorted by title.
         /// </summary>
-        private void AddGroupError(List<Error> inErrors, Group group)
+        private void AddGroupError(IEnumerable<Error> inErrors, Group group)
         {
             List<Error> errors = inErrors.Where(e => e.Group == group).ToList();
 

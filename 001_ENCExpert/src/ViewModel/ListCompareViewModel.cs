@@ -3,7 +3,6 @@ using ENCExpert.XamlForms;
 using ENCExpert.XmlToTree;
 using S57Lib.Object;
 using S57Lib.Test;
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -213,9 +212,10 @@ namespace ENCExpert.ViewModel
             get => title; set
             {
                 title = value;
-                // Selecting a row rebuilds the error panes immediately; assigning null throws
-                // because title.Name is read.
-                UpdateNodes(title.Name);
+                // Selecting a row rebuilds the error panes immediately; clearing the selection
+                // leaves them as they are.
+                if (title != null)
+                    UpdateNodes(title.Name);
             }
         }
 

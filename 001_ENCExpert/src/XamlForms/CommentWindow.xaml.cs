@@ -1,5 +1,4 @@
 using System.Windows;
-using ENCExpert.ViewModel;
 
 namespace ENCExpert.XamlForms
 {

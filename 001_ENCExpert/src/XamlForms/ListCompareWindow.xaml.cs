@@ -1,10 +1,6 @@
-using ENCExpert.Consts;
-using ENCExpert.Errors;
 using ENCExpert.Model;
-using ENCExpert.Validation;
 using ENCExpert.ViewModel;
 using ENCExpert.XmlToTree;
-using S57Lib;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,6 +1,5 @@
 using ENCExpert.ViewModel;
 using System.Windows;
-using System.Windows.Controls;
 
 namespace ENCExpert.XamlForms
 {
@@ -18,6 +17,15 @@ namespace ENCExpert.XamlForms
             var model = SettingsViewModel.GetInstance();
             model.Clear();
             DataContext = model;
+        }
+
+        /// <summary>
+        /// Keeps the edited values as the settings, in the settings file too.
+        /// </summary>
+        private void Save_Click(object sender, RoutedEventArgs e)
+        {
+            SettingsViewModel.GetInstance().Save();
+            DialogResult = true;
         }
     }
 }

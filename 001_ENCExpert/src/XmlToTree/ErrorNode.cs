@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 using S57Lib.Test;
@@ -6,7 +5,6 @@ using S57Lib.Errors;
 using S57Lib.S57Objects;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
-using S57Lib.Geomery;
 
 using ENCExpert.ToString;
 

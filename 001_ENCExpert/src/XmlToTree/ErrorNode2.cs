@@ -80,10 +80,8 @@ namespace ENCExpert.XmlToTree
             {
                 Message = ObjToStringWithoutCoordinates(err.Obj);
 
-                // Same is already true from its initializer and is never set to false, so this
-                // line changes nothing.
-                if (errDiff != ErrDiff.Obj)
-                    Same = true;
+                // The header shows the object, so it differs when the objects differ.
+                Same = errDiff != ErrDiff.Obj;
 
 
 

@@ -1,10 +1,5 @@
 using System.Collections.Generic;
 
-using S57Lib.Test;
-using S57Lib.Errors;
-
-using ENCExpert.EnumToString;
-
 namespace ENCExpert.XmlToTree
 {
     /// <summary>

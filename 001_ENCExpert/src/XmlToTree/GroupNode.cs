@@ -1,9 +1,4 @@
-using System;
 using System.Collections.Generic;
-
-using S57Lib.Test;
-
-using ENCExpert.EnumToString;
 
 namespace ENCExpert.XmlToTree
 {

@@ -1,9 +1,6 @@
 using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.Coincindent
 {

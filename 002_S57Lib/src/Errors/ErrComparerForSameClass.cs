@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using S57Lib.Test;
 
 namespace S57Lib.Errors

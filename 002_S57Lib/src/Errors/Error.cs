@@ -1,13 +1,10 @@
 using NetTopologySuite.Geometries;
-using S57Lib.Geomery.Coords;
+using static S57Lib.Geomery.Coords;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Objects;
 using S57Lib.Vld;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.Errors
 {

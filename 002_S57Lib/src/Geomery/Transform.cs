@@ -1,9 +1,6 @@
-using GeoAPI.CoordinateSystems;
-using GeoAPI.CoordinateSystems.Transformations;
+using ProjNet.CoordinateSystems;
 using NetTopologySuite.Geometries;
 using ProjNet.CoordinateSystems.Transformations;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.Geomery
 {
@@ -80,12 +77,12 @@ namespace S57Lib.Geomery
         /// <summary>
         /// Pass the result to MercatorToLatLon to undo LatLonToMercator.
         /// </summary>
-        public static IMathTransform GetInverseTransform(ICoordinateTransformation transform)
+        public static MathTransform GetInverseTransform(ICoordinateTransformation transform)
         {
             return transform.MathTransform.Inverse();
         }
 
-        public static Coordinate MercatorToLatLon(Coordinate coordinate, IMathTransform inverseTransform)
+        public static Coordinate MercatorToLatLon(Coordinate coordinate, MathTransform inverseTransform)
         {
             double[] result = inverseTransform.Transform(new double[] { coordinate.X, coordinate.Y });
             return new Coordinate { X = result[0], Y = result[1] };

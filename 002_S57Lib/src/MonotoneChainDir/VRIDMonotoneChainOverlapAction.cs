@@ -1,6 +1,4 @@
 using NetTopologySuite.Geometries;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.MonotoneChainDir
 {

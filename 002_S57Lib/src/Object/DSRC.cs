@@ -1,6 +1,3 @@
-using S57Lib.Exceptions;
-using S57Lib.Spatial;
-using System;
 using System.Collections;
 
 namespace S57Lib.Object

@@ -1,8 +1,6 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Object;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.Points
 {

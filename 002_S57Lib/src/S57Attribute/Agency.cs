@@ -1,6 +1,4 @@
 using NotVisualBasic.FileIO;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57Attribute
 {

@@ -1,5 +1,4 @@
 using S57Lib.Errors;
-using System;
 
 namespace S57Lib.S57Attribute
 {
@@ -12,6 +11,6 @@ namespace S57Lib.S57Attribute
         /// Returns null when the value is acceptable, and an Error describing the problem
         /// otherwise.
         /// </summary>
-        internal abstract Error Check(Object obj);
+        internal abstract Error Check(object obj);
     }
 }

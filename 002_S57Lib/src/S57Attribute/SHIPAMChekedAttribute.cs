@@ -1,12 +1,11 @@
 using S57Lib.Errors;
 using S57Lib.S57ObjectError;
-using System;
 
 namespace S57Lib.S57Attribute
 {
     internal class SHIPAMChekedAttribute : ChekedAttribute
     {
-        internal override S57Lib.Errors.Error Check(Object obj)
+        internal override S57Lib.Errors.Error Check(object obj)
         {
             if (obj == null)
                 return null;

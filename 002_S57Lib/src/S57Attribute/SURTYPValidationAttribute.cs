@@ -1,11 +1,10 @@
 namespace S57Lib.S57Attribute
 {
-    public class SURTYPValidationAttribute : IntValidationAttribute
+    public class SURTYPValidationAttribute : ListValidationAttribute
     {
 
-        public override bool IsValid(object value)
+        protected override bool Check(int i)
         {
-            int i = (int)value;
             // Code 3 is excluded, so only 1, 2 and 4 pass.
             if (i == 3)
                 return false;

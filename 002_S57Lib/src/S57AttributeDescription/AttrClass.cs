@@ -1,6 +1,5 @@
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
-using System;
 
 namespace S57Lib.S57AttributeDescription
 {

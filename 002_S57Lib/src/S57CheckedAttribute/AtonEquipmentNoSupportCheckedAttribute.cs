@@ -1,10 +1,7 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
-using S57Lib.S57Georelation;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute
 {
@@ -46,7 +43,7 @@ namespace S57Lib.S57CheckedAttribute
             // E
             var g_object = s57Object.FRID.S57Tree.S57Objects.Cast<S57Object>().Where(s =>
             {
-                if (s is DEPARE || s is DRGARE || s is UNSARE)
+                if (s is S57Objects.DEPARE || s is S57Objects.DRGARE || s is S57Objects.UNSARE)
                 {
                     if (s.FRID.Geometry != null && s.FRID.Geometry.IsValid)
                     {
@@ -63,12 +60,12 @@ namespace S57Lib.S57CheckedAttribute
             // F
             var c_objects = s57Object.FRID.S57Tree.S57Objects.Where(s =>
             {
-                if (s is BRIDGE || s is CBLOHD || s is COALNE || s is CONVYR || s is LNDARE || s is PIPOHD || s is PONTON || s is SLCONS)
+                if (s is S57Objects.BRIDGE || s is S57Objects.CBLOHD || s is S57Objects.COALNE || s is S57Objects.CONVYR || s is S57Objects.LNDARE || s is S57Objects.PIPOHD || s is PONTON || s is S57Objects.SLCONS)
                 {
                     return true;
                 }
                 // Only DAMCON with CATDAM 3 counts as support; other dam categories do not.
-                return s is DAMCON damcom && damcom.CATDAM == 3;
+                return s is S57Objects.DAMCON damcom && damcom.CATDAM == 3;
             }).Where(s => s.FRID.Geometry?.IsValid == true).ToList();
             foreach (var c in c_objects)
             {

@@ -3,8 +3,6 @@ using S57Lib.Errors;
 using S57Lib.Object.Spatial;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute
 {
@@ -29,11 +27,11 @@ namespace S57Lib.S57CheckedAttribute
             var catmorValues = new List<int?> { 1, 2, 5 };
             var objects = s57Object.FRID.S57Tree.S57Objects.Where(s =>
             {
-                if (s is BRIDGE || s is COALNE || s is DAMCON || s is FLODOC || s is HRBFAC || s is LNDARE || s is OFSPLF || s is PILPNT || s is PONTON || s is PYLONS || s is SLCONS)
+                if (s is S57Objects.BRIDGE || s is S57Objects.COALNE || s is S57Objects.DAMCON || s is FLODOC || s is HRBFAC || s is S57Objects.LNDARE || s is OFSPLF || s is PILPNT || s is PONTON || s is PYLONS || s is S57Objects.SLCONS)
                 {
                     return true;
                 }
-                return s is MORFAC mor && catmorValues.Contains(mor.CATMOR);
+                return s is S57Objects.MORFAC mor && catmorValues.Contains(mor.CATMOR);
             }).Select(s => s.FRID.Geometry).Where(g => g?.IsValid == true).ToList();
             foreach (var ob in objects)
             {

@@ -1,12 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
-using GeoAPI.Geometries;
 using S57Lib.Geomery;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
-using S57Lib.S57Tree;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 using S57Lib.S57ObjectError;
 using S57Lib.Errors;
@@ -41,7 +36,7 @@ namespace S57Lib.S57CheckedAttribute
                 return null;
 
             // Only LIGHTS slaves count; slaves of any other type are ignored.
-            List<LIGHTS> lights = slaves.OfType<LIGHTS>().ToList();
+            List<S57Objects.LIGHTS> lights = slaves.OfType<S57Objects.LIGHTS>().ToList();
             List<S57Object> BuisglLndmrkLights = new List<S57Object>();
             foreach(var l in lights)
             {

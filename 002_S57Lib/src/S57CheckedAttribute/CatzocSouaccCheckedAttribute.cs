@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using Newtonsoft.Json.Linq;
 using S57Lib.Geomery;
@@ -8,8 +6,6 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using S57Lib.S57Read;
-using S57Lib.S57Tree;
 using S57Lib.Errors;
 
 namespace S57Lib.S57CheckedAttribute
@@ -49,7 +45,7 @@ namespace S57Lib.S57CheckedAttribute
             // Only M_QUAL with a CATZOC value and a valid geometry can give an accuracy for a
             // position.
             var m_qualObjects = s57Object.FRID.S57Tree.S57Objects
-                .OfType<M_QUAL>()
+                .OfType<S57Objects.M_QUAL>()
                 .Where(s => s.CATZOC != null)
                 .Where(s => s.FRID.Geometry?.IsValid ?? false)
                 .ToList();
@@ -59,7 +55,7 @@ namespace S57Lib.S57CheckedAttribute
             // Each qualifying M_QUAL whose CATZOC accuracy at this depth is at least the object's
             // own accuracy is reported; an object not fully covered is reported only through
             // soundings inside the zone.
-            foreach (M_QUAL m_qual in m_qualObjects)
+            foreach (S57Objects.M_QUAL m_qual in m_qualObjects)
             {
                 //list of related VRID for S-57 Objects, if VRID attributes exist.
                 List<VRID> vridsRelatedObjects = new List<VRID>();
@@ -75,7 +71,7 @@ namespace S57Lib.S57CheckedAttribute
                         if (s57Object.FRID.Geometry.CoveredBy(m_qual.FRID.Geometry))
                         {
                             //Check grid for s57Object - {FSProperty >0 and VRIDS.Count > 0}
-                            if (s57Object is SOUNDG sqSoundg)
+                            if (s57Object is S57Objects.SOUNDG sqSoundg)
                             {
                                 // For a fully covered sounding every point is related, and the
                                 // zone is added once by the shared step below.
@@ -91,7 +87,7 @@ namespace S57Lib.S57CheckedAttribute
                             }
                         }
                         //Point, but Spatial attribute
-                        else if (s57Object is SOUNDG)
+                        else if (s57Object is S57Objects.SOUNDG)
                         {
                             //One FSPT, and one Spatial.
                             if (s57Object.FRID.FSPTS?.Count > 0 && s57Object.FRID.S57Tree.VRIDS.ContainsKey(s57Object.FRID.FSPTS[0].NAME))

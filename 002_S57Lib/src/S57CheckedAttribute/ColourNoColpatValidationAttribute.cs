@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;

@@ -1,7 +1,6 @@
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using S57Lib.S57Tree;
 using S57Lib.Errors;
 
 namespace S57Lib.S57CheckedAttribute

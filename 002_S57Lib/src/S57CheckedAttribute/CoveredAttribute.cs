@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
@@ -28,7 +25,7 @@ namespace S57Lib.S57CheckedAttribute
 
             // Group 1 objects and M_COVR define coverage themselves, so they are never tested
             // against it.
-            if (s57Object.IsGroup1() || s57Object is M_COVR)
+            if (s57Object.IsGroup1() || s57Object is S57Objects.M_COVR)
                 return null;
 
             // An invalid geometry is reported only when the tree has no coverage; otherwise it is
@@ -48,12 +45,12 @@ namespace S57Lib.S57CheckedAttribute
             // With no coverage at all, the whole feature is outside it.
             if (s57Object.FRID.S57Tree.Coverage == null)
             {
-                if (s57Object is SOUNDG)
+                if (s57Object is S57Objects.SOUNDG)
                 {
                     return new FeatureOutsideDataCov()
                     {
                         FRID = s57Object.FRID,
-                        VRIDRelatedObjects = (s57Object as SOUNDG)?.FullGeometryWithoutCoordinate()
+                        VRIDRelatedObjects = (s57Object as S57Objects.SOUNDG)?.FullGeometryWithoutCoordinate()
                     };
                 }
                 else
@@ -90,7 +87,7 @@ namespace S57Lib.S57CheckedAttribute
 
                     List<VRID> vridsPart;
                     List<FRID> fridsPart;
-                    if (s57Object is SOUNDG)
+                    if (s57Object is S57Objects.SOUNDG)
                     {
                         //Mulitpoint
                         GeometryPartOfMultiPoint geometryPartOfMultiPoint = new GeometryPartOfMultiPoint();
@@ -129,13 +126,13 @@ namespace S57Lib.S57CheckedAttribute
                 {
                     // Fully outside and touching coverage in no way that splits it: the whole
                     // feature is reported.
-                    if (s57Object is SOUNDG)
+                    if (s57Object is S57Objects.SOUNDG)
                     {
                         //point/multipoint not within
                         return new FeatureOutsideDataCov()
                         {
                             FRID = s57Object.FRID,
-                            VRIDRelatedObjects = (s57Object as SOUNDG)?.FullGeometryWithoutCoordinate()
+                            VRIDRelatedObjects = (s57Object as S57Objects.SOUNDG)?.FullGeometryWithoutCoordinate()
                         };
                     }
                     return new FeatureOutsideDataCov

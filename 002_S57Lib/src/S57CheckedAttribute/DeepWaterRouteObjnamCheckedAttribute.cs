@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
@@ -18,7 +16,7 @@ namespace S57Lib.S57CheckedAttribute
         /// </summary>
         internal override Error? Check(S57Object s57Object)
         {
-            if (!(s57Object is DWRTPT || s57Object is DWRTCL))
+            if (!(s57Object is DWRTPT || s57Object is S57Objects.DWRTCL))
                 return null;
 
             // Only an object with a known OBJNAM goes on to the collection search.
@@ -26,8 +24,8 @@ namespace S57Lib.S57CheckedAttribute
                 return null;
             
             List<S57Object> relatedDWRT = new List<S57Object>();
-            var cAggrs = s57Object.FRID.S57Tree.S57Objects.OfType<C_AGGR>().ToList();
-            foreach (C_AGGR aggr in cAggrs.ToList())
+            var cAggrs = s57Object.FRID.S57Tree.S57Objects.OfType<S57Objects.C_AGGR>().ToList();
+            foreach (S57Objects.C_AGGR aggr in cAggrs.ToList())
             {
                 if (aggr.AggegateMembers != null)
                 {

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
@@ -33,12 +31,12 @@ namespace S57Lib.S57CheckedAttribute
                 return null;
 
             List<S57Object> relatedDuplicateObj = new List<S57Object>();
-            var metaObjs = s57Object.FRID.S57Tree.S57Objects.Where(m => m is M_QUAL)
+            var metaObjs = s57Object.FRID.S57Tree.S57Objects.Where(m => m is S57Objects.M_QUAL)
                                                             .Where( m => m.FRID.Geometry?.IsValid ?? false);
             foreach (S57Object metaObj in metaObjs.ToList())
             {
                 //M_QUAL attribute TECSOU values not equal.
-                M_QUAL? m_qual = metaObj as M_QUAL;
+                S57Objects.M_QUAL? m_qual = metaObj as S57Objects.M_QUAL;
                 // SequenceEqual compares order too, so 1,2 and 2,1 are not duplicates.
                 if (m_qual?.TECSOU == null || !m_qual.TECSOU.SequenceEqual(tecsouValues))
                     continue;

@@ -4,8 +4,6 @@ using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.S57CheckedAttribute
 {
@@ -38,19 +36,19 @@ namespace S57Lib.S57CheckedAttribute
             // ends the check.
             double? orient = null;
 
-            if (s57Object is DWRTCL dWRTCL)
+            if (s57Object is S57Objects.DWRTCL dWRTCL)
             {
                 if (dWRTCL.TRAFIC == 4)
                     orient = dWRTCL.ORIENT;
             }
 
-            if (s57Object is RECTRC rECTRC)
+            if (s57Object is S57Objects.RECTRC rECTRC)
             {
                 if (rECTRC.TRAFIC == 4)
                     orient = rECTRC.ORIENT;
             }
 
-            if (s57Object is RCRTCL rCRTCL)
+            if (s57Object is S57Objects.RCRTCL rCRTCL)
             {
                 if (rCRTCL.TRAFIC == 4)
                     orient = rCRTCL.ORIENT;

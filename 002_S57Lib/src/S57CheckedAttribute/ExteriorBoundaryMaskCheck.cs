@@ -5,8 +5,6 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 using static S57Lib.S57Objects.S57Object;
 
 namespace S57Lib.S57CheckedAttribute

@@ -5,9 +5,6 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute
 {
@@ -22,14 +19,14 @@ namespace S57Lib.S57CheckedAttribute
                 return null;
 
             // Coverage objects themselves and group 1 features are exempt.
-            if (s57Object is M_COVR || s57Object.IsGroup1())
+            if (s57Object is S57Objects.M_COVR || s57Object.IsGroup1())
                 return null;
 
-            List<M_COVR> M_COVRs = s57Object.FRID.S57Tree.CATCOV2.Where(m => m.FRID.Geometry?.IsValid ?? false).ToList();
+            List<S57Objects.M_COVR> M_COVRs = s57Object.FRID.S57Tree.CATCOV2.Where(m => m.FRID.Geometry?.IsValid ?? false).ToList();
 
             List<FRID> FRIDs = new List<FRID>();
 
-            foreach (M_COVR m_COVR in M_COVRs)
+            foreach (S57Objects.M_COVR m_COVR in M_COVRs)
             {
                 // A coverage area inside the feature counts only for non-meta features; meta
                 // features may legitimately enclose coverage.

@@ -1,8 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute
 {
@@ -20,21 +18,21 @@ namespace S57Lib.S57CheckedAttribute
                 {
                     List<NetTopologySuite.Geometries.Geometry> geometries = s57Object.FRID.S57Tree.S57Objects.
                         Where(s =>
-                        s is BRIDGE ||
-                        s is COALNE ||
-                        s is DAMCON ||
+                        s is S57Objects.BRIDGE ||
+                        s is S57Objects.COALNE ||
+                        s is S57Objects.DAMCON ||
                         s is FLODOC ||
                         s is HULKES ||
-                        s is LNDARE ||
+                        s is S57Objects.LNDARE ||
                         s is OFSPLF ||
                         s is PILPNT ||
                         s is PONTON ||
                         s is PYLONS ||
-                        s is SLCONS ||
-                        s is UWTROC ||
-                        (s is MORFAC && (((MORFAC)s).CATMOR == 1 ||
-                        ((MORFAC)s).CATMOR == 2 ||
-                        ((MORFAC)s).CATMOR == 5))).
+                        s is S57Objects.SLCONS ||
+                        s is S57Objects.UWTROC ||
+                        (s is S57Objects.MORFAC && (((S57Objects.MORFAC)s).CATMOR == 1 ||
+                        ((S57Objects.MORFAC)s).CATMOR == 2 ||
+                        ((S57Objects.MORFAC)s).CATMOR == 5))).
                         Select(s => s.FRID.Geometry).Where(g => g?.IsValid ?? false).ToList();
 
                     foreach (var geometry in geometries)

@@ -2,7 +2,6 @@ using S57Lib.Errors;
 using S57Lib.Object.FeatureError;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
-using System;
 
 namespace S57Lib.S57CheckedAttribute
 {
@@ -14,7 +13,7 @@ namespace S57Lib.S57CheckedAttribute
     {
         internal override Error Check(S57Object s57Object)
         {
-            if (s57Object.IsProhibited() || s57Object is C_AGGR || s57Object is C_ASSO)
+            if (s57Object.IsProhibited() || s57Object is S57Objects.C_AGGR || s57Object is C_ASSO)
                 return null;
 
             if (s57Object.FRID.PRIM != Object.Feature.PRIM.N)

@@ -1,4 +1,3 @@
-using System;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
 

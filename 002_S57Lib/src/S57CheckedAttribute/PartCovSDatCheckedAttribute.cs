@@ -5,9 +5,6 @@ using S57Lib.S57Attribute;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using static S57Lib.S57Objects.S57Object;
 
 namespace S57Lib.S57CheckedAttribute
@@ -47,7 +44,7 @@ namespace S57Lib.S57CheckedAttribute
                 return null;
             }
 
-            if (s57Object is M_SDAT)
+            if (s57Object is S57Objects.M_SDAT)
                 return null;
 
             bool mayBe = false;
@@ -88,7 +85,7 @@ namespace S57Lib.S57CheckedAttribute
                 FRIDs.AddRange(FRIDRelatedObjects);
 
                 // Only area survey-data objects the line crosses are listed alongside it.
-                foreach (M_SDAT m in s57Object.FRID.S57Tree.M_SDATS.Where(s => s.FRID.Geometry?.IsValid == true && s.FRID.PRIM == PRIM.A))
+                foreach (S57Objects.M_SDAT m in s57Object.FRID.S57Tree.M_SDATS.Where(s => s.FRID.Geometry?.IsValid == true && s.FRID.PRIM == PRIM.A))
                 {
                     if (s57Object.FRID.Geometry.Crosses(m.FRID.Geometry))
                     {
@@ -111,7 +108,7 @@ namespace S57Lib.S57CheckedAttribute
                 FRIDs.AddRange(FRIDRelatedObjects);
 
 
-                foreach (M_SDAT m in s57Object.FRID.S57Tree.M_SDATS.Where(s => s.FRID.Geometry?.IsValid == true && s.FRID.PRIM == PRIM.A))
+                foreach (S57Objects.M_SDAT m in s57Object.FRID.S57Tree.M_SDATS.Where(s => s.FRID.Geometry?.IsValid == true && s.FRID.PRIM == PRIM.A))
                 {
                     if (s57Object.FRID.Geometry.Overlaps(m.FRID.Geometry) || s57Object.FRID.Geometry.Covers(m.FRID.Geometry))
                     {

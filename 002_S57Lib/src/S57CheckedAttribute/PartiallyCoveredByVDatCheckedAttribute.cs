@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.Object.Feature;
@@ -29,7 +26,7 @@ namespace S57Lib.S57CheckedAttribute
                 {
                     // Only area M_VDAT objects with valid geometry take part, because overlap
                     // tests need a valid polygon on both sides.
-                    var M_VDATs = s57Object.FRID.S57Tree.S57Objects.Where(s => s is M_VDAT && s.FRID.PRIM == Object.Feature.PRIM.A && (s.FRID.Geometry?.IsValid ?? false)).ToList();
+                    var M_VDATs = s57Object.FRID.S57Tree.S57Objects.Where(s => s is S57Objects.M_VDAT && s.FRID.PRIM == Object.Feature.PRIM.A && (s.FRID.Geometry?.IsValid ?? false)).ToList();
                     List<FRID> partsFRID = new List<FRID>();
                     List<VRID> partsVRID = new List<VRID>();
                     foreach (var item in M_VDATs)

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
@@ -14,7 +12,7 @@ namespace S57Lib.S57CheckedAttribute
     {
         internal override Errors.Error Check(S57Object s57Object)
         {
-            if (!(s57Object is OBSTRN || s57Object is UWTROC || s57Object is WRECKS)) return null;
+            if (!(s57Object is S57Objects.OBSTRN || s57Object is S57Objects.UWTROC || s57Object is S57Objects.WRECKS)) return null;
 
             // The order matters: the null check must come before IsValid to avoid a null
             // dereference.
@@ -26,7 +24,7 @@ namespace S57Lib.S57CheckedAttribute
             // again.
             var touch = s57Object.FRID.S57Tree.S57Objects.Where(obj =>
             {
-                if (obj is DEPARE || obj is DRGARE || obj is UNSARE)
+                if (obj is S57Objects.DEPARE || obj is S57Objects.DRGARE || obj is S57Objects.UNSARE)
                 {
                     // Areas with missing or invalid geometry never count as touching.
                     if (obj.FRID.Geometry != null)

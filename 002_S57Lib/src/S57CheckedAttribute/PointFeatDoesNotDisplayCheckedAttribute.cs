@@ -1,4 +1,3 @@
-using System;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
 
@@ -14,7 +13,7 @@ namespace S57Lib.S57CheckedAttribute
             // Features with missing or invalid geometry pass before the type test.
             if (!(s57Object.FRID.Geometry?.IsValid ?? false)) return null;
 
-            if (!(s57Object is BRIDGE || s57Object is GRIDRN || s57Object is PIPSOL || s57Object is RAPIDS || s57Object is ROADWY || s57Object is RUNWAY || s57Object is TUNNEL || s57Object is WATFAL)) return null;
+            if (!(s57Object is S57Objects.BRIDGE || s57Object is GRIDRN || s57Object is S57Objects.PIPSOL || s57Object is RAPIDS || s57Object is ROADWY || s57Object is RUNWAY || s57Object is S57Objects.TUNNEL || s57Object is WATFAL)) return null;
 
             // if prim of BRIDGE, GRIDRN, PIPSOL, RAPIDS, ROADWY, RUNWAY, TUNNEL or WATFAL is = P
             if (s57Object.FRID.PRIM == Object.Feature.PRIM.P)

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
 
@@ -14,8 +12,8 @@ namespace S57Lib.S57CheckedAttribute
         {       
             // All C_AGGR objects are collected before the type test, so this scan also runs for
             // objects that are not checked.
-            var all_c_aggregations = s57Object.FRID.S57Tree.S57Objects.OfType<C_AGGR>().ToList();
-            if ((s57Object is RECTRC rectrc && rectrc.CATTRK == 2) || s57Object is NAVLNE)
+            var all_c_aggregations = s57Object.FRID.S57Tree.S57Objects.OfType<S57Objects.C_AGGR>().ToList();
+            if ((s57Object is S57Objects.RECTRC rectrc && rectrc.CATTRK == 2) || s57Object is S57Objects.NAVLNE)
             {
                 foreach (var item in all_c_aggregations)
                 {

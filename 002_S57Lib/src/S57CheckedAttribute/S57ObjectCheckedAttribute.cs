@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute

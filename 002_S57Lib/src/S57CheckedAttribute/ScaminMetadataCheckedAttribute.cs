@@ -13,7 +13,7 @@ namespace S57Lib.S57CheckedAttribute
             if (s57Object.IsMeta())
             {
                 // Only objects that expose SCAMIN through IScam can fail.
-                if (s57Object is IScam t)
+                if (s57Object is S57Objects.IScam t)
                 {
                     if (t.SCAMIN!=null)
                         return new ScaminMetadata() {S57Object = s57Object};

@@ -14,7 +14,7 @@ namespace S57Lib.S57CheckedAttribute
             // GRUP equal to 1.
             if (s57Object.IsGroup1() && s57Object.FRID.GRUP == 1)
             {
-                if (s57Object is IScam t)
+                if (s57Object is S57Objects.IScam t)
                 {
                     if (t.SCAMIN!=null)
                         return new ScaminSote() {S57Object = s57Object};

@@ -1,6 +1,4 @@
-using System;
 using System.Globalization;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.S57ObjectError;

@@ -2,7 +2,6 @@ using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace S57Lib.S57CheckedAttribute

@@ -2,8 +2,6 @@ using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace S57Lib.S57CheckedAttribute
@@ -45,7 +43,7 @@ namespace S57Lib.S57CheckedAttribute
             // CoveredBy also accepts points on the land boundary, so a point on the coastline
             // counts as on land.
             foreach (var landareObject in s57Object.FRID.S57Tree.S57Objects
-                .Where(l => l is LNDARE) //datos no consistentes con los documentos iala S101
+                .Where(l => l is S57Objects.LNDARE) //datos no consistentes con los documentos iala S101
                 .Where(l => l.FRID.Geometry is not null && l.FRID.Geometry.IsValid == true)
                 .ToList())
             {
@@ -66,7 +64,7 @@ namespace S57Lib.S57CheckedAttribute
             }
 
             List<S57Object> relatedDepareObjects = s57Object.FRID.S57Tree.S57Objects
-                .Where(s => s is DEPARE || s is DRGARE)
+                .Where(s => s is S57Objects.DEPARE || s is S57Objects.DRGARE)
                 .Where(s => s.FRID.Geometry is not null && s.FRID.Geometry.IsValid == true)
                 .ToList();
 
@@ -77,7 +75,7 @@ namespace S57Lib.S57CheckedAttribute
             {
                 if (s57Object.FRID.Geometry.CoveredBy(departObject.FRID.Geometry))
                 {
-                    if (departObject is DEPARE depareObject)
+                    if (departObject is S57Objects.DEPARE depareObject)
                     {
                         // Covering depth areas are taken in tree order. One DEPARE with DRVAL2
                         // above zero, or any DRGARE, clears the point, even after shallow areas

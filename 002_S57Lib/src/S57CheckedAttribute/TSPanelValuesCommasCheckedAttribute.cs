@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using System.Reflection;
 using S57Lib.Errors;
 using S57Lib.S57Attribute;

@@ -2,9 +2,7 @@ using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System;
 using System.Globalization;
-using System.Linq;
 using System.Reflection;
 
 

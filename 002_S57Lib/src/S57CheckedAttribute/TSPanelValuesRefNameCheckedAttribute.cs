@@ -2,7 +2,6 @@ using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System;
 using System.Reflection;
 using System.Text.RegularExpressions;
 

@@ -15,7 +15,7 @@ namespace S57Lib.S57CheckedAttribute
         {
             // M_VDAT and M_SDAT are exempt, since their VERDAT does not qualify a value on the
             // feature itself.
-            if (s57Object is M_VDAT or M_SDAT)
+            if (s57Object is S57Objects.M_VDAT or S57Objects.M_SDAT)
             {
                 return null; //M_VDAT informs the vertical datum to which depth, height and clearance data are referenced
             }

@@ -2,8 +2,6 @@ using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 
@@ -45,7 +43,7 @@ namespace S57Lib.S57CheckedAttribute
             }
 
             List<S57Object> relatedObjects = s57Object.FRID.S57Tree.S57Objects
-                .Where(s => s is LNDARE)  //datos no consistentes con los documentos iala S101
+                .Where(s => s is S57Objects.LNDARE)  //datos no consistentes con los documentos iala S101
                 .Where(s => s.FRID.Geometry is not null && s.FRID.Geometry.IsValid == true)
                 .ToList();
 

@@ -2,11 +2,7 @@ using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
-using S57Lib.S57Exceptions;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

@@ -1,10 +1,7 @@
 using S57Lib.Geomery;
 using S57Lib.Object;
 using S57Lib.S57Attribute;
-using S57Lib.S57Exceptions;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

@@ -3,8 +3,6 @@ using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
-using S57Lib.S57Readers;
-using System;
 
 namespace S57Lib.S57DocumentAnalizer
 {

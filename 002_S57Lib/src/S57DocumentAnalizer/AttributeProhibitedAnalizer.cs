@@ -3,7 +3,6 @@ using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

@@ -2,7 +2,6 @@ using NetTopologySuite.Geometries;
 using S57Lib.Object;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

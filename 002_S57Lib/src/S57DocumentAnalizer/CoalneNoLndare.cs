@@ -4,8 +4,6 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.COALNE;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 
 namespace S57Lib.S57DocumentAnalizer

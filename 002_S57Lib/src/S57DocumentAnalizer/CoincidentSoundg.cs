@@ -1,6 +1,5 @@
 using S57Lib.Points;
 using S57Lib.S57DocumentError;
-using System.Collections.Generic;
 
 namespace S57Lib.S57DocumentAnalizer
 {

@@ -2,8 +2,6 @@ using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError.CollectionFeatureObject;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

@@ -1,7 +1,5 @@
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 using System.Xml.Serialization;
 
 namespace S57Lib.S57DocumentAnalizer

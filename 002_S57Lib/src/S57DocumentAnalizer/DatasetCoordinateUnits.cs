@@ -1,5 +1,4 @@
 using S57Lib.S57DocumentError;
-using System;
 
 namespace S57Lib.S57DocumentAnalizer
 {

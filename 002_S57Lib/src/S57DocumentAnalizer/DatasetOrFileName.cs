@@ -1,6 +1,5 @@
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError;
-using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace S57Lib.S57DocumentAnalizer

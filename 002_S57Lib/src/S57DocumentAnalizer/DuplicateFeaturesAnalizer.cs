@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
 using S57Lib.Object.Spatial;

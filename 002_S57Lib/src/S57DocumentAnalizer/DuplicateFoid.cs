@@ -1,7 +1,4 @@
 using S57Lib.S57DocumentError;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Object = S57Lib.Object;
 using Attribute = S57Lib.S57Attribute;
 using S57Lib.Object.Feature;

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;

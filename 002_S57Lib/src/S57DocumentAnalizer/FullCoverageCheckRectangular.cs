@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Geomery;
 using S57Lib.Object;

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using S57Lib.S57Objects;
 using S57Lib.UpdateErrors;
 

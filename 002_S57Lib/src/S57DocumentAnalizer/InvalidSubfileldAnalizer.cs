@@ -1,7 +1,4 @@
-using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
 using S57Lib.Object;

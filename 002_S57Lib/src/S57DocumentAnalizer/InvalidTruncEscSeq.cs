@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Text;
 using S57Lib.Errors;
 using S57Lib.Object;

@@ -1,4 +1,3 @@
-using System.IO;
 using S57Lib.Object;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;

@@ -6,13 +6,8 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using S57Lib.S57ObjectExtention;
-using S57Lib.S57ObjectFile;
-using GeoAPI.CoordinateSystems.Transformations;
+using ProjNet.CoordinateSystems.Transformations;
 using NetTopologySuite.Geometries;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

@@ -1,10 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
-using S57Lib.S57ObjectFile;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

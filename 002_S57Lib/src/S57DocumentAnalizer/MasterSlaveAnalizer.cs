@@ -4,9 +4,6 @@ using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 /*
  * Checks master-slave relationship

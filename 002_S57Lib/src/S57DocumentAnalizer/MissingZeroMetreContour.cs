@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Object.Feature;
 using S57Lib.Object;
 using S57Lib.S57Objects;

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.S57Objects;
 

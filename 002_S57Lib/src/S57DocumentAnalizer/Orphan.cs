@@ -2,7 +2,6 @@ using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

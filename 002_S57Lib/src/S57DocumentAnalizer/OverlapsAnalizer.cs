@@ -5,9 +5,6 @@ using S57Lib.Errors;
 using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

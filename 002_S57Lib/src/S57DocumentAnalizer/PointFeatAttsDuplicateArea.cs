@@ -1,6 +1,5 @@
 using S57Lib.S57Objects;using S57Lib.Object.Feature;using System;using System.Collections.Generic;using System.Linq;
  using S57Lib.S57DocumentError;
- using S57Lib.Tools;
 namespace S57Lib.S57DocumentAnalizer
 {
     // Thesis Object point feature object with synchronized attributes AND OBJECT AREA IN WHICH THEY LIE

@@ -1,5 +1,4 @@
 using S57Lib.Object.Feature;using S57Lib.Object.Spatial;using S57Lib.S57Objects;
- using System;using System.Collections.Generic;using System.Linq;
  using S57Lib.S57DocumentError;
 using S57Lib.Errors;
 namespace S57Lib.S57DocumentAnalizer

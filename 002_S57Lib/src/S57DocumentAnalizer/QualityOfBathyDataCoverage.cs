@@ -23,7 +23,7 @@ namespace S57Lib.S57DocumentAnalizer
             foreach( var depareDrgare in depareDrgareS57Objects )
             {                
                 // Unused below; errors reference the FRID directly.
-                int depareRcid = depareDrgare.FRID.RCID;
+                uint depareRcid = depareDrgare.FRID.RCID;
                 // Without a valid quality coverage geometry, every depth or dredged area is
                 // reported whole.
                 if ( !(this.S57Tree.M_QUALSGeometry?.IsValid ?? false) )

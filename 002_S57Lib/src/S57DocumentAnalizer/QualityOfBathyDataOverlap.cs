@@ -1,8 +1,6 @@
 using S57Lib.Object.Feature;
  using S57Lib.S57Objects;
  using S57Lib.XmlGeometry.GeometryPartOfFRID;
- using System.Collections.Generic;
- using System.Linq;
  using S57Lib.Object.Spatial;
  using S57Lib.S57DocumentError;
 namespace S57Lib.S57DocumentAnalizer

@@ -3,7 +3,6 @@ using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {
@@ -47,7 +46,7 @@ namespace S57Lib.S57DocumentAnalizer
                             if (rapidWatfall.FRID.Geometry.Overlaps(unAreaRivers))
                             {
                                 var difference = rapidWatfall.FRID.Geometry.Difference(unAreaRivers);
-                                var geometryPart = new GeometryPartOfFRID.GeometryPartOfArea();
+                                var geometryPart = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfArea();
                                 geometryPart.GetPartArea(rapidWatfall.FRID, difference, out var frids, out _);
                                 S57Tree.Errors.Add(new S57Lib.S57DocumentError.RapidsWatfalNotCoveredByRivers() { FRIDS = new System.Tuple<FRID, System.Collections.Generic.List<FRID>>(rapidWatfall.FRID, frids) });
 
@@ -105,7 +104,7 @@ namespace S57Lib.S57DocumentAnalizer
                         }
                         else
                         {
-                            var geometryPart = new GeometryPartOfFRID.GeometryPartOfLine();
+                            var geometryPart = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfLine();
                             geometryPart.GetPartLineWithoutVE(rapidWatfall.FRID, diff, out var frids, out _);
                             S57Tree.Errors.Add(new S57Lib.S57DocumentError.RapidsWatfalNotCoveredByRivers() { FRIDS = new System.Tuple<FRID, System.Collections.Generic.List<FRID>>(rapidWatfall.FRID, frids) });
 

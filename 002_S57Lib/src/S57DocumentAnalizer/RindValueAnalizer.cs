@@ -1,7 +1,5 @@
 using S57Lib.Object.Feature;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

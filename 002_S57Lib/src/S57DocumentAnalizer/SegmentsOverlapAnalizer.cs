@@ -1,4 +1,4 @@
-using GeoAPI.CoordinateSystems.Transformations;
+using ProjNet.CoordinateSystems.Transformations;
 using NetTopologySuite.Geometries;
 using S57Lib.Geomery;
 using S57Lib.Object;
@@ -7,9 +7,6 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Distance = S57Lib.Geomery.Distance;
 
 namespace S57Lib.S57DocumentAnalizer

@@ -1,4 +1,3 @@
-using System;
 
 namespace S57Lib.S57DocumentAnalizer
 {
@@ -8,7 +7,7 @@ namespace S57Lib.S57DocumentAnalizer
     /// </summary>
     class SellCovered : DocumentAnalizer
     {
-        public SellCovered(S57Objects.Document.S57Tree s57Tree) : base(s57Tree)
+        public SellCovered(S57Tree s57Tree) : base(s57Tree)
         {
 
         }

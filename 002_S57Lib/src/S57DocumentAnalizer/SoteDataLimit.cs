@@ -1,10 +1,6 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Objects;
-using S57Lib.S57Objects.Document;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

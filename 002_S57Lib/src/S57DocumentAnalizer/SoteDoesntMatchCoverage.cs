@@ -2,7 +2,7 @@ namespace S57Lib.S57DocumentAnalizer
 {
     class SoteDoesntMatchCoverage : DocumentAnalizer
     {
-        public SoteDoesntMatchCoverage(S57Objects.Document.S57Tree s57Tree) : base(s57Tree)
+        public SoteDoesntMatchCoverage(S57Tree s57Tree) : base(s57Tree)
         {
         }
 

@@ -4,7 +4,7 @@ namespace S57Lib.S57DocumentAnalizer
 {
     class TooBigSizeFSPTAnalizer : DocumentAnalizer
     {
-        public TooBigSizeFSPTAnalizer(S57Objects.Document.S57Tree s57Tree) : base(s57Tree)
+        public TooBigSizeFSPTAnalizer(S57Tree s57Tree) : base(s57Tree)
         {
 
         }

@@ -1,8 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.S57Objects;
-using S57Lib.S57Objects.Document;
 using S57Lib.Errors;
 using S57Lib.Object.Spatial;
 using S57Lib.Object;

@@ -3,9 +3,6 @@ using S57Lib.Geomery;
 using S57Lib.Object;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer
 {

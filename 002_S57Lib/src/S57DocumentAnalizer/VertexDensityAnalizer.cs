@@ -4,9 +4,6 @@ using S57Lib.Object;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S4 = S57Lib.S57Attribute;
 
 namespace S57Lib.S57DocumentAnalizer

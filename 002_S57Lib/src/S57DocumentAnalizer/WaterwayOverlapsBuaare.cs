@@ -2,8 +2,6 @@ using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Linq;
 using FRID = S57Lib.Object.Feature.FRID;
 
 

@@ -4,8 +4,6 @@ using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace S57Lib.S57DocumentAnalizer

@@ -1,6 +1,4 @@
-using S57Lib.Dataset;
 using S57Lib.Errors;
-using S57Lib.Product;
 
 namespace S57Lib.S57DocumentError
 {

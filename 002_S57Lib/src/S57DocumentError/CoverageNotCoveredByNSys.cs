@@ -1,6 +1,5 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
-using System;
 
 namespace S57Lib.S57DocumentError
 {

@@ -1,8 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.Object;
 using S57Lib.Geomery;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.S57DocumentError
 {

@@ -1,6 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.Object;
-using System;
 
 namespace S57Lib.S57DocumentError
 {

@@ -1,5 +1,4 @@
 using S57Lib.Errors;
-using S57Lib.Spatial;
 
 namespace S57Lib.S57DocumentError;
 

@@ -1,6 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.Object;
-using S57Lib.Spatial;
 
 namespace S57Lib.S57DocumentError;
 

@@ -4,7 +4,6 @@
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
 
 namespace S57Lib.S57ObjectError
 {

@@ -2,7 +2,6 @@
 /// 516 Usage of topology incorrect.
 /// </summary>
 using S57Lib.Errors;
-using System.Collections.Generic;
 
 namespace S57Lib.S57ObjectError
 {

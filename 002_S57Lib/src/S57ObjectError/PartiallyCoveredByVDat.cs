@@ -1,4 +1,3 @@
-using System;
 
 namespace S57Lib.S57ObjectError
 {

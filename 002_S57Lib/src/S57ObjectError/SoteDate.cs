@@ -1,7 +1,4 @@
 using S57Lib.Errors;
-using S57Lib.ExtensionMethods;
-using S57Lib.S57Object;
-using System;
 
 namespace S57Lib.S57ObjectError
 {

@@ -1,5 +1,4 @@
 using S57Lib.Errors;
-using S57Lib.S57Object;
 using System.Diagnostics.CodeAnalysis;
 
 namespace S57Lib.S57ObjectError

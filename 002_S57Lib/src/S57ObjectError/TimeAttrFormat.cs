@@ -1,6 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
-using System;
 
 namespace S57Lib.S57ObjectError
 {

@@ -1,7 +1,5 @@
-using S57Lib.BasicLayer;
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
-using System.Collections.Generic;
 
 namespace S57Lib.S57Objects
 {

@@ -1,10 +1,7 @@
-using GeoAPI.Geometries;
-using S57Lib.GDAL;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.S57CheckedAttribute;
-using System.Collections.Generic;
-using static S57Lib.S57Attribute;
+using S57Lib.S57Attribute;
 
 namespace S57Lib.S57Objects
 {

@@ -1,8 +1,6 @@
-using S57Lib.GDAL;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
-using static S57Lib.S57Attribute;
+using S57Lib.S57Attribute;
 
 namespace S57Lib.S57Objects
 {

@@ -1,13 +1,12 @@
-using S57Lib.GDAL;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.S57CheckedAttribute;
-using System.Collections.Generic;
-using static S57Lib.S57Attribute;
+using S57Lib.S57Attribute;
 
 namespace S57Lib.S57Objects
 {
     [S57CheckedAttribute.CBLARE.CblareLndareChecked]
+    [S57CheckedAttribute.InvalidAttributeValue.InvalidAttributeValue8Checked]
     public class CBLARE : S57Object, IDate, IBaseDate, IName, IInfo, IText, IScam
     {
         [CATCBLValidation]

@@ -1,6 +1,4 @@
 using S57Lib.Object.Feature;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.S57Objects;
 

@@ -1,5 +1,4 @@
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
 namespace S57Lib.S57Objects;

@@ -1,6 +1,5 @@
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
 
 namespace S57Lib.S57Objects;
 

@@ -1,8 +1,6 @@
 using static S57Lib.Geomery.Coincident;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.DAYMAR;
-using S57Lib.Wrapper;
-using System.Collections.Generic;
 using S57Lib.Object.Feature;
 
 namespace S57Lib.S57Objects

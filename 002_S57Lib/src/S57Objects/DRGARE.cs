@@ -1,8 +1,5 @@
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.DRGARE;
-using S57Lib.Wrapper;
-using System;
-using System.Collections.Generic;
 using S57Lib.Object.Feature;
 
 namespace S57Lib.S57Objects

@@ -1,8 +1,5 @@
-using System;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.DRYDOC;
-using S57Lib.Wrapper;
-using System.Collections.Generic;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 

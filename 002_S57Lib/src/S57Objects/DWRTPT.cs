@@ -1,8 +1,4 @@
-using System.Linq;
-using S57Lib.Catalog;
 using S57Lib.S57Attribute;
-using S57Lib.Wrapper;
-using System.Collections.Generic;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 

@@ -1,9 +1,6 @@
-using S57Lib.Catalog;
 using S57Lib.Geomery;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.DYKCON;
-using S57Lib.Wrapper;
-using System.Collections.Generic;
 using S57Lib.Object.Feature;
 
 namespace S57Lib.S57Objects

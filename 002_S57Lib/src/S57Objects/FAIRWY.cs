@@ -1,6 +1,4 @@
 using S57Lib.S57Attribute;
-using S57Lib.Wrapper;
-using System.Collections.Generic;
 using S57Lib.Object.Feature;
 
 namespace S57Lib.S57Objects

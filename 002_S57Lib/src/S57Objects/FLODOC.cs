@@ -1,6 +1,5 @@
 namespace S57Lib.S57Objects
 {
-    using System.Collections.Generic;
     using S57Lib.Object.Feature;
     using S57Lib.S57Attribute;
 

@@ -2,7 +2,6 @@ namespace S57Lib.S57Objects
 {
     using S57Lib.Object.Feature;
     using S57Lib.S57Attribute;
-    using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     public class FOGSIG : S57Object, IDate, IName, IPer, IInfo, IText, IScam
     {

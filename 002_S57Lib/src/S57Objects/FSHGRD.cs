@@ -2,7 +2,6 @@ namespace S57Lib.S57Objects
 {
     using S57Lib.Object.Feature;
     using S57Lib.S57Attribute;
-    using System.Collections.Generic;
     /// <summary>
     /// Implements IPer for the PERSTA and PEREND strings but has no DATSTA or DATEND fields.
     /// </summary>

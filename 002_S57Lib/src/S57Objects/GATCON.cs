@@ -3,7 +3,6 @@ namespace S57Lib.S57Objects
     using S57Lib.Object.Feature;
     using S57Lib.S57Attribute;
     using S57Lib.S57CheckedAttribute.GATCON;
-    using System.Collections.Generic;
 
     /// <summary>
     /// These validation attributes sit on the class, so they receive the whole object rather than a

@@ -2,7 +2,6 @@ namespace S57Lib.S57Objects
 {
     using S57Lib.Object.Feature;
     using S57Lib.S57Attribute;
-    using System.Collections.Generic;
     /// <summary>
     /// Also implements IWatlev, the only class in this group to do so.
     /// </summary>

@@ -1,4 +1,3 @@
-using System;
 using S57Lib.S57Attribute;
 
 namespace S57Lib.S57Objects {
@@ -15,5 +14,16 @@ namespace S57Lib.S57Objects {
             get;
             set;
         }
+
+        // The feature members that error reports take from a depth-range feature.
+        Object.Feature.FRID FRID {
+            get;
+        }
+
+        string Description {
+            get;
+        }
+
+        string ClassName();
     }
 }

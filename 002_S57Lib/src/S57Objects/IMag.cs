@@ -1,4 +1,3 @@
-using System;
 using S57Lib.S57Attribute;
 
 namespace S57Lib.S57Objects {

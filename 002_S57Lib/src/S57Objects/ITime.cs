@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 
 namespace S57Lib.S57Objects

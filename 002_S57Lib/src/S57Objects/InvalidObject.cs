@@ -1,6 +1,4 @@
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57Objects
 {

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using S57Lib.Object.Feature;
 
 namespace S57Lib.S57Objects

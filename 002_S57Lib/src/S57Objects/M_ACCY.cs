@@ -1,6 +1,6 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Object;
-using System.Collections.Generic;
+using S57Lib.Object.Feature;
 using System.ComponentModel.DataAnnotations;
 
 namespace S57Lib.S57Objects

@@ -1,8 +1,8 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Object;
+using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
 namespace S57Lib.S57Objects

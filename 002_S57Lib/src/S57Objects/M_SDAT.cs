@@ -2,7 +2,6 @@ using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.M_SDAT;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
 namespace S57Lib.S57Objects

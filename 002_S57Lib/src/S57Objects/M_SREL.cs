@@ -2,7 +2,6 @@ using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.M_SREL;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
 
 namespace S57Lib.S57Objects
 {

@@ -2,9 +2,7 @@ using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.OBSTRN;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.Linq;
 
 namespace S57Lib.S57Objects
 {

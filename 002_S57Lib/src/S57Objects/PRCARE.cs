@@ -1,11 +1,8 @@
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
-using S57Lib.Geo;
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute;
-using S57Lib.S57Scam;
 
 namespace S57Lib.S57Objects
 {

@@ -1,9 +1,6 @@
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using S57Lib.S57Attribute;
-using S57Lib.Geo;
-using S57Lib.S57Scam;
 
 namespace S57Lib.S57Objects
 {

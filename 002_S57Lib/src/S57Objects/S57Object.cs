@@ -7,13 +7,10 @@ using S57Lib.S57CheckedAttribute;
 using S57Lib.S57DocumentAnalizer;
 using S57Lib.S57ObjectAttribute;
 using S57Lib.S57ObjectError;
-using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using System.Linq;
 using System.Reflection;
 using System.Text;
 
@@ -97,6 +94,7 @@ namespace S57Lib.S57Objects
     [S57CheckedAttribute.PILBOP.PildstNpldstEqualChecked]
     [S57CheckedAttribute.DeepWaterRouteObjnamChecked]
     [S57CheckedAttribute.InvalidAttributeValue.InvalidAttributeValue9Checked]
+    [S57CheckedAttribute.InvalidAttributeValue.InvalidAttributeValue7Checked]
     [S57CheckedAttribute.AttributeFormatChecked]
     [S57CheckedAttribute.Scamin.ScaminNotDefinedChecked]
     [S57CheckedAttribute.Scamin.ScaminNotPermittedChecked]
@@ -791,7 +789,7 @@ namespace S57Lib.S57Objects
         public int ClassNumber()
         {
             // Throws when the type name is not in S57ObjectType.
-            return (int)Enum.Parse(typeof(S57ObjectType), this.GetType().Name);
+            return (int)Enum.Parse<S57ObjectType>(this.GetType().Name);
         }
         public virtual string Description
         {

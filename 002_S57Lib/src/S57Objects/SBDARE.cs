@@ -1,5 +1,4 @@
 using S57Lib.Object.Feature;
-using S57Lib.Ogr;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.SBDARE;
 

@@ -2,8 +2,6 @@ using S57Lib.Object;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.SMCFAC;
-using System;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Feature = S57Lib.Object.Feature;
 

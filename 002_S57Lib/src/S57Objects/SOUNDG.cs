@@ -2,10 +2,7 @@ using S57Lib.Object;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.SOUNDG;
-using System;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using Feature = S57Lib.Object.Feature;
 

@@ -1,7 +1,5 @@
 using S57Lib.Object;
 using S57Lib.Object.Spatial;
-using System;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Feature = S57Lib.Object.Feature;
 

@@ -3,8 +3,6 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.InvalidAttributeValue;
 using S57Lib.S57CheckedAttribute.SWPARE;
-using System;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Feature = S57Lib.Object.Feature;
 

@@ -1,8 +1,6 @@
 using S57Lib.Object;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
-using System;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Feature = S57Lib.Object.Feature;
 

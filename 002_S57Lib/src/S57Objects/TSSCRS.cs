@@ -1,7 +1,6 @@
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.TSSCRS;
-using System.Collections.Generic;
 
 namespace S57Lib.S57Objects;
 

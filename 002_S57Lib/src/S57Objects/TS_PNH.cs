@@ -2,7 +2,6 @@ using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.InvalidAttributeValue;
 using S57Lib.S57CheckedAttribute.TS_PNH;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
 namespace S57Lib.S57Objects

@@ -2,7 +2,6 @@ using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.TUNNEL;
-using System.Collections.Generic;
 
 namespace S57Lib.S57Objects
 {

@@ -1,6 +1,5 @@
 using S57Lib.Object.Feature;
 using S57Lib.S57CheckedAttribute.UNSARE;
-using System.Collections.Generic;
 
 namespace S57Lib.S57Objects
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using S57Lib.Object.Feature;
-using S57Lib.Object.GeometricPrimitive;
 using S57Lib.S57Attribute;
 using S57Lib.S57CheckedAttribute.VEGATN;
 

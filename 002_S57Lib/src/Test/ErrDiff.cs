@@ -1,11 +1,8 @@
-using NetTopologySuite.Geometries;
-using S57Lib.Object;
-using S57Lib.Object.CollectionType;
-
 namespace S57Lib.Test
 {
     /// <summary>
-    /// Names the first kind of mismatch found in a comparison; None means no difference.
+    /// Names the first kind of mismatch found in a comparison; None means no difference. Msg is
+    /// Message under ENCExpert's name; Error marks an error with no partner and names no field.
     /// </summary>
     public enum ErrDiff
     {
@@ -18,6 +15,9 @@ namespace S57Lib.Test
         Category,
         Group,
         Obj,
-        Related
+        Related,
+        Error,
+
+        Msg = Message,
     }
 }

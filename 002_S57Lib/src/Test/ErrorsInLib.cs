@@ -1,18 +1,9 @@
 using S57Lib.Errors;
 using S57Lib.S57ObjectError;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace S57Lib.Test
 {
-    public class ErrorInfo
-    {
-        public string No { get; set; } = string.Empty;
-        public string Ref { get; set; } = string.Empty;
-        public string ClassName { get; set; } = string.Empty;
-    }
     public class ErrorsInLib
     {
         public Dictionary<string, string> ErrorRefDic { get { return erroRefDic; } }

@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Runtime.ConstrainedExecution;
 
 
@@ -28,11 +24,11 @@ namespace S57Lib.Test
         {
 
 
-            // testDir is the catalog path itself; the expected-result file is looked for one level
+            // The catalogue file lies in testDir; the expected-result file is looked for one level
             // up, in its parent folder.
             var dirInfo = new DirectoryInfo(testDir);
             var testDirInfo = dirInfo.Parent;
-            var catalogPath =  dirInfo.FullName;
+            var catalogPath = Path.Combine(dirInfo.FullName, "CATALOG.031");
             var vldFile = Path.Combine(testDirInfo.FullName, "ExchangeSet.vld");
 
 
@@ -99,7 +95,7 @@ namespace S57Lib.Test
                 }
 
 
-                var upd2 = vldFiles.FirstOrDefault(f => f.Name ==  testName.Split("_")[0] + ".vld");
+                var upd2 = vldFiles.FirstOrDefault(f => f.Name == Path.GetFileNameWithoutExtension(zeroFiles[0].Name) + ".vld");
                 if (upd2 != null)
                 {
                     var testUpdate2 = new TestUpdate() { Name = testName, Update = 1 };

@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 
 namespace S57Lib.Test
 {
@@ -358,11 +354,11 @@ namespace S57Lib.Test
             get
             {
                 // A key name may have a cell file name appended after the split character when a
-                // folder holds several base cells, so only the part before the first split
-                // character is compared. For example, a key "T1600_E" followed by the split
-                // character and "CELL1" matches the entry "T1600_E". A dictionary is rebuilt on
-                // every access, so callers should keep the result rather than read it repeatedly.
-                return TestsDic.Where(x => allowedTest.Exists(s => (Prefix + s) == (x.Key.Name.Split(Tests.split)).First())).
+                // folder holds several base cells, so an entry matches the whole name or the part
+                // before the first split character. For example, a key "T1600_E" followed by the
+                // split character and "CELL1" matches the entry "T1600_E". A dictionary is rebuilt
+                // on every access, so callers should keep the result rather than read it repeatedly.
+                return TestsDic.Where(x => allowedTest.Exists(s => (Prefix + s) == x.Key.Name || (Prefix + s) == (x.Key.Name.Split(Tests.split)).First())).
                        ToDictionary(x => x.Key, x => x.Value);
             } 
         }

@@ -1,11 +1,7 @@
 using S57Lib.Geomery;
-using System;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using S57Lib.Errors;
-using System.Collections.Generic;
 
 namespace S57Lib.Test
 {
@@ -73,7 +69,7 @@ namespace S57Lib.Test
                     error = "Для " + testName + " несколько папок " + TestDirName;
                     return false;
                 }
-                var tests = ParseTestDirBase(testName, dirsFlag[0].FullName, out var error2);
+                var tests = ParseTestDir(testName, dirsFlag[0].FullName, out var error2);
                 if (tests != null)
                 {
                     foreach (var t in tests)

@@ -4,12 +4,10 @@ using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 using System.Xml.Linq;
-using System;
 using System.Text.RegularExpressions;
 using System.Globalization;
+using Group = S57Lib.Errors.Group;
 
 namespace S57Lib.Test
 {
@@ -76,7 +74,7 @@ namespace S57Lib.Test
 						Group errGroup = Group.Dataset_Entries;
 						string str = parRoot.FirstAttribute.Value;
 
-						if (str.Contains("Dataset_Entries"))
+						if (str.Contains("Dataset Entries"))
 						{
 							errGroup = Group.Dataset_Entries;
 						}
@@ -180,6 +178,18 @@ namespace S57Lib.Test
 										groupLevel = S57Lib.Errors.Category.ExchangeSet;
 
 										break;
+									case "Relationship":
+										groupLevel = S57Lib.Errors.Category.Relationship;
+
+										break;
+									case "Redundancy":
+										groupLevel = S57Lib.Errors.Category.Redundancy;
+
+										break;
+									case "SCAMIN Policy":
+										groupLevel = S57Lib.Errors.Category.SCAMINPolicy;
+
+										break;
 									default:
 										break;
 								}
@@ -220,7 +230,7 @@ namespace S57Lib.Test
 										throw new NotImplementedException();
 									}
 
-									item.Obj = objectData;
+									item.Obj = (Obj)objectData;
 								}
 
 								foreach (var itemParlegacy in parLegacy.Elements("RelatedObject"))
@@ -237,7 +247,7 @@ namespace S57Lib.Test
 											item.Related = new List<Obj>();
 										}
 
-										item.Related.Add(objectRelated);
+										item.Related.Add((Obj)objectRelated);
 									}
 								}
 
@@ -276,7 +286,7 @@ namespace S57Lib.Test
 
 			// Only the out assignment of TryParse sets rcnm; this initial value is overwritten
 			// either way.
-			RCNM rcnm = RCNM.FOID;
+			RCNM rcnm = default;
 
 			var objType = encObject.Element("EncObjType").Value;
 

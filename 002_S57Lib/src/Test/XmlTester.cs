@@ -1,10 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.Vld;
-using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
-using System.IO;
 using System.Text.RegularExpressions;
 using Errors = S57Lib.Errors;
 namespace S57Lib.Test

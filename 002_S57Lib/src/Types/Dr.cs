@@ -1,8 +1,5 @@
-using S57Lib.Object;
-using S57Lib.Types.Field;
 using S57Lib.Types.Field.Descriptive;
 using S57Lib.Types.Leader;
-using System.Collections.Generic;
 
 namespace S57Lib.Types
 {

@@ -1,4 +1,3 @@
-using System;
 using S57Lib.S57DocumentError;
 using S57Lib.S57DocumentError.EmptyRef;
 using S57Lib.S57DocumentError.VectorRecord;

@@ -2,10 +2,7 @@ using S57Lib.Errors;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
-using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 
@@ -99,7 +96,7 @@ namespace S57Lib.Vld
                 datasetMetadata.Add($"Number of Cartographic Records: {s57Tree.DSSI.NOCR}");
                 datasetMetadata.Add($"Number of Geo Records: {s57Tree.DSSI.NOGR}");
                 datasetMetadata.Add($"Number of Collection Records: {s57Tree.DSSI.NOLR}");
-                datasetMetadata.Add($"Number of Isolated Node Records: {s57Tree.DSSI.NOCR}");
+                datasetMetadata.Add($"Number of Isolated Node Records: {s57Tree.DSSI.NOIN}");
                 datasetMetadata.Add($"Number of Connected Node Records: {s57Tree.DSSI.NOCN}");
                 datasetMetadata.Add($"Number of Edge Records: {s57Tree.DSSI.NOED}");
                 datasetMetadata.Add($"Number of Face Records: {s57Tree.DSSI.NOFA}");                       
@@ -116,9 +113,9 @@ namespace S57Lib.Vld
                 datasetMetadata.Add($"Units of Depth: {s57Tree.DSPM.DUNI} (m)");
                 datasetMetadata.Add($"Units of Height: {s57Tree.DSPM.HUNI} (m)");
                 datasetMetadata.Add($"Units of Positional Accuracy: {s57Tree.DSPM.PUNI} (m)");
-                datasetMetadata.Add($"Coordinate Units: {s57Tree.DSPM.COUN} (lat/long)");
+                datasetMetadata.Add($"Coordinate Units: {(int)s57Tree.DSPM.COUN} (lat/long)");
                 // Coordinate Units is written twice, once as the raw value and once as the enum
-                // name.
+                // text.
                 datasetMetadata.Add("Coordinate Units: " + Utils.GetXmlEnum(typeof(COUN), s57Tree.DSPM.COUN));
                 datasetMetadata.Add($"Coordinate Multiplication Factor: {s57Tree.DSPM.COMF}");
                 datasetMetadata.Add($"Sounding Multiplication Factor: {s57Tree.DSPM.SOMF}");

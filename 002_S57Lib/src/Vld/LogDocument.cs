@@ -1,7 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 
@@ -56,7 +54,7 @@ public class LogDocument
 
         using (var ms = new System.IO.MemoryStream())
         {
-            var settings = new System.Xml.XmlWriterSettings { Encoding = new UTF8Encoding(false), Indent = true, IndentChars = new string(' ', 4) };
+            var settings = new System.Xml.XmlWriterSettings { Encoding = new UTF8Encoding(false), Indent = true, IndentChars = new string(' ', 4), NewLineChars = "\r\n" };
             using (var xw = System.Xml.XmlWriter.Create(ms, settings))
             {
                 var xS = new XmlSerializer(typeof(LogDocument));

@@ -1,5 +1,4 @@
 using S57Lib.Errors;
-using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace S57Lib.Vld;

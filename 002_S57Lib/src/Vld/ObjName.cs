@@ -1,5 +1,4 @@
 using S57Lib.Object.Spatial;
-using System;
 using System.Globalization;
 using System.Xml.Serialization;
 using static S57Lib.Errors.Error;

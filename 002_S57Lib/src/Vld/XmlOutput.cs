@@ -1,8 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.Test;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.Vld;
 

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using S57Lib.Object.Feature;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 using S57Lib.S57Objects;

@@ -7,11 +7,11 @@ namespace S57Lib.Object.Feature
         /// <summary>
         /// fRID is used only to tie a decoding error to the record being read.
         /// </summary>
-        public NATF(IEnumerator i, Spatial.FRID fRID)
+        public NATF(IEnumerator i, FRID fRID)
         {
             ATTL = ArrayReader.ReadUShort(i);
             // Without a terminator, whatever ReadString produced is still stored and an error is
-            // logged instead of thrown, so parsing continues.
+            // logged on the record instead of thrown, so parsing continues.
             if (ArrayReader.ReadString(i, out var sss))
             {
                 ATVL = sss;
@@ -19,11 +19,11 @@ namespace S57Lib.Object.Feature
             else
             {
                 ATVL = sss;
-                fRID.S57Tree.Errors.Add(new S57DocumentError.MissingUnitTerminator()
+                fRID.Errors.Add(new S57DocumentError.MissingUnitTerminator()
                 {
                     RCNM = fRID.RCNM,
                     RCID = fRID.RCID,
-                    Field = "NAFT",
+                    Field = "NATF",
                     SubField = "ATVL",
                 });
             }

@@ -1,19 +1,10 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Algorithm;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Valid;
-using S57Lib.Base;
-using S57Lib.Controls;
-using S57Lib.Iso8211;
-using S57Lib.Log;
 using S57Lib.Object.Feature;
 using S57Lib.Object.FeatureError;
 using S57Lib.Object.FeatureError.AreaError;
 using S57Lib.Object.Spatial;
-using S57Lib.Options;
-using S57Lib.S57;
 using S57Lib.XmlGeometry;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 

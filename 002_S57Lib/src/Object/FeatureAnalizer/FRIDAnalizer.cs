@@ -2,8 +2,6 @@ using S57Lib.Errors;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using static S57Lib.S57Attribute.Agency;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Object.FeatureError;
 using S57Lib.Object.Validation;
 

@@ -3,8 +3,6 @@ using S57Lib.Errors;
 using S57Lib.Object.Feature;
 using S57Lib.Object.FeatureError;
 using S57Lib.Object.Spatial;
-using System;
-using System.Linq;
 
 namespace S57Lib.Object.FeatureAnalizer
 {

@@ -5,9 +5,6 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.FeatureError;
 using S57Lib.Object.FeatureError.AreaError;
 using S57Lib.Object.Spatial;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.Object.FeatureAnalizer
 {

@@ -1,5 +1,4 @@
 using S57Lib.Object.Feature;
-using System.Collections.Generic;
 
 namespace S57Lib.Object.FeatureError
 {

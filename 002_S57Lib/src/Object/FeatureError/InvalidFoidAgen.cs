@@ -1,6 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.Object.Feature;
-using System;
 
 namespace S57Lib.Object.FeatureError
 {

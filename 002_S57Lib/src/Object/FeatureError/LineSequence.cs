@@ -1,7 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
-using System;
 
 namespace S57Lib.Object.FeatureError
 {

@@ -1,7 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.Object.Feature;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.Object.FeatureError
 {

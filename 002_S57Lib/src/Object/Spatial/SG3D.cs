@@ -1,7 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.S57DocumentError;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace S57Lib.Object.Spatial
 {
@@ -22,12 +21,12 @@ namespace S57Lib.Object.Spatial
         public static explicit operator NetTopologySuite.Geometries.Point(SG3D sG3D) => new NetTopologySuite.Geometries.Point(sG3D.XCOO, sG3D.YCOO, sG3D.VE3D);
 
         /// <summary>
-        /// Returns null on any read failure. errors is set only when VE3D is missing, so a failed
-        /// YCOO or XCOO read gives null with null errors.
+        /// Returns null on any read failure. errors is never null; it names VE3D when only the
+        /// sounding is missing.
         /// </summary>
         public static SG3D Create(IEnumerator i, uint COMF, uint SOMF, out List<Error> errors)
         {
-            errors = null;
+            errors = new List<Error>();
             double YCOO;
             try
             {
@@ -55,7 +54,7 @@ namespace S57Lib.Object.Spatial
             }
             catch
             {
-                errors = new List<Error>() { new MissingSubfield() { Field = nameof(SG3D), Subfield = nameof(VE3D) } };
+                errors.Add(new MissingSubfield() { Field = nameof(SG3D), Subfield = nameof(VE3D) });
                 return null;
             }
 

@@ -1,4 +1,3 @@
-using S57Lib.Spatial;
 using System.Collections;
 
 namespace S57Lib.Object.Spatial

@@ -1,9 +1,9 @@
-using System;
 using S57Lib.Object.Spatial;
 namespace S57Lib.Object.SpatialAnalizer
 {
   /// <summary>
-  /// Inherits the Analize order; CheckVrpts and CheckVrptsFeatures keep their default true.
+  /// Inherits the Analize order; CheckVrpts and CheckVrptsFeatures keep their default true. An ENC
+  /// uses chain-node topology, where a face record has no geometry of its own.
   /// </summary>
   public class FEAnalizer : VRIDAnalizer
   {
@@ -11,6 +11,6 @@ namespace S57Lib.Object.SpatialAnalizer
     {
     }
 
-    public override bool CheckGeometry() => throw new NotImplementedException();
+    public override bool CheckGeometry() => false;
   }
 }

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57ObjectError.BRIDGE;

@@ -1,12 +1,11 @@
 using S57Lib.Object.Feature;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 using FirstError = S57Lib.S57ObjectError.BRIDGE.BridgePylonsNavWater;
 
 namespace S57Lib.S57CheckedAttribute.BRIDGE
 {
+    using S57Lib.S57Objects;
     public class BridgePylonsNavWaterCheckedAttribute : S57ObjectCheckedAttribute
     {
         internal override Errors.Error Check(S57Object s57Object)

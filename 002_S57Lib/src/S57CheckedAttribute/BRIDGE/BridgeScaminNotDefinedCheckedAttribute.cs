@@ -1,13 +1,12 @@
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using FirstError = S57Lib.S57ObjectError.Scamin.ScaminNotDefined;
 
 namespace S57Lib.S57CheckedAttribute.BRIDGE
 {
+    using S57Lib.S57Objects;
     public class BridgeScaminNotDefinedCheckedAttribute : S57ObjectCheckedAttribute
     {
         internal override Errors.Error Check(S57Object s57Object)

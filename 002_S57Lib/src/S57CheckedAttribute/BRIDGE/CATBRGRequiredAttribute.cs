@@ -1,7 +1,6 @@
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
-using System.Linq;
 using S57Attr = S57Lib.S57Attribute.Attr;
 
 namespace S57Lib.S57CheckedAttribute.BRIDGE

@@ -1,11 +1,10 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.S57ObjectError.CANALS;
 using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.CANALS
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Reports a canal whose geometry is topologically equal to a sea area's geometry.
     /// </summary>

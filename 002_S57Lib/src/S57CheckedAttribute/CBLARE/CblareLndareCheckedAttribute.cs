@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Polygonize;
 using S57Lib.Errors;
@@ -10,6 +8,7 @@ using S57Lib.XmlGeometry;
 
 namespace S57Lib.S57CheckedAttribute.CBLARE
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Reports a cable area that lies inside or overlaps a polygon land area, with one marker for
     /// each overlap piece.

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError.Scamin;
@@ -7,6 +5,7 @@ using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.CBLOHD
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Reports a feature with no SCAMIN when the tree's SCAMIN policy applies and SCAMIN is neither
     /// optional nor forbidden for it.

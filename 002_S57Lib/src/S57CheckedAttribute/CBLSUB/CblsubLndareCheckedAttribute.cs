@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.Object;
@@ -11,6 +8,7 @@ using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.CBLSUB
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Reports a line-type submarine cable that lies on land areas, either fully covered or
     /// crossing an area edge.

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.Object;
@@ -10,6 +8,7 @@ using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.COALNE
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Flags a coastline that shares vertices with any land region whose CATLND includes 15, unless
     /// the coastline itself has CATCOA 2.

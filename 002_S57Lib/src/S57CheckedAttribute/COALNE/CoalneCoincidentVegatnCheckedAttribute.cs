@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.Object;
@@ -10,6 +8,7 @@ using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.COALNE
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Same check as the land region rule, but against mangrove vegetation (CATVEG includes 7),
     /// with CATCOA 7 exempt.

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.Object;
@@ -10,6 +8,7 @@ using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.COALNE
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Reports a coastline that shares vertices with land regions whose CATLND includes 2.
     /// </summary>

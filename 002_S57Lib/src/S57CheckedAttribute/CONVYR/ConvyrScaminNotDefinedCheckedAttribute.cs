@@ -1,7 +1,4 @@
 using S57Lib.S57Attribute;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace S57Lib.S57CheckedAttribute.CONVYR

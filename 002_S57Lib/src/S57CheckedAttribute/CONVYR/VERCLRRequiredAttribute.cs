@@ -1,7 +1,4 @@
 using S57Lib.S57ObjectError;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Attr = S57Lib.S57Attribute.Attr;
 
 namespace S57Lib.S57CheckedAttribute.CONVYR

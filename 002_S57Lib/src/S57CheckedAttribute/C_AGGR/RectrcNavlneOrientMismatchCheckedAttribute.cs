@@ -2,8 +2,6 @@ using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Buffer;
 using S57Lib.Geomery;
 using S57Lib.S57Attribute;
-using System;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.C_AGGR
 {

@@ -1,4 +1,3 @@
-using GeoAPI.CoordinateSystems;
 using NetTopologySuite.Geometries;
 using S57Lib.S57Attribute;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;

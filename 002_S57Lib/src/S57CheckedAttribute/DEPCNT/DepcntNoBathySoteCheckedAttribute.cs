@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
 using S57Lib.Object.Feature;

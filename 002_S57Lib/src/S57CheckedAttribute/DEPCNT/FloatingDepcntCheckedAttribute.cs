@@ -5,9 +5,6 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57ObjectError.DEPCNT;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Attr = S57Lib.S57Attribute.Attr;
 
 namespace S57Lib.S57CheckedAttribute.DEPCNT

@@ -1,11 +1,10 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.DOCARE;
 
 namespace S57Lib.S57CheckedAttribute.DOCARE
 {
+    using S57Lib.S57Objects;
     public class DocareEqualsSeaareCheckedAttribute : S57ObjectCheckedAttribute
     {
         internal override Error Check(S57Object s57Object)

@@ -1,8 +1,5 @@
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
-using S57Lib.Helper;
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;

@@ -1,4 +1,3 @@
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
@@ -6,6 +5,7 @@ using S57Lib.S57ObjectError.IScam;
 
 namespace S57Lib.S57CheckedAttribute.IScam
 {
+    using S57Lib.S57Objects;
     public class ScaminLessOrEqCsclCheckedAttribute : S57ObjectCheckedAttribute
     {
         internal override Error Check(S57Object s57Object)

@@ -6,6 +6,7 @@ using S57Lib.S57ObjectError.InvalidAttributeValue;
 
 namespace S57Lib.S57CheckedAttribute.InvalidAttributeValue
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// A value 2 of T_MTOD requires the presence of methods to compute tidal corrections as described by at least one of the following attributes:
     ///

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
@@ -11,6 +8,7 @@ using S57Lib.S57ObjectError.InvalidAttributeValue;
 
 namespace S57Lib.S57CheckedAttribute.InvalidAttributeValue
 {
+    using S57Lib.S57Objects;
     public class InvalidAttributeValue5CheckedAttribute : S57ObjectCheckedListAttribute
     {
         /// <summary>

@@ -6,6 +6,7 @@ using S57Lib.S57ObjectError.InvalidAttributeValue;
 
 namespace S57Lib.S57CheckedAttribute.InvalidAttributeValue
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Subsea cable must not have a value 3.
     /// dashed for cable area was removed at the S-101 version 3.2.

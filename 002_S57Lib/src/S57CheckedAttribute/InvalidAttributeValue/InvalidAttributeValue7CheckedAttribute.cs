@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
@@ -8,6 +7,7 @@ using S57Lib.S57ObjectError.InvalidAttributeValue;
 
 namespace S57Lib.S57CheckedAttribute.InvalidAttributeValue
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// If CONDTN is not present, asume as potential (7).
     /// The condition of the seabed area or submerged object is sufficiently understood to be worthy of record.,

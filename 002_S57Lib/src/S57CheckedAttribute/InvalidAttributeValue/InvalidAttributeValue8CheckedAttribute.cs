@@ -6,6 +6,7 @@ using S57Lib.S57ObjectError.InvalidAttributeValue;
 
 namespace S57Lib.S57CheckedAttribute.InvalidAttributeValue
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Table 2 Cable area with transmission line must not have values 3,6.
     /// </summary>

@@ -1,4 +1,3 @@
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57ObjectError;

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using S57Lib.S57CheckedAttribute;
 using S57Lib.Errors;
 using S57Lib.S57Objects;

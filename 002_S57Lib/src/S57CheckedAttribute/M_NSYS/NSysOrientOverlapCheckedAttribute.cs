@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
@@ -50,7 +47,7 @@ public class NSysOrientOverlapCheckedAttribute : S57ObjectCheckedAttribute
                 // is not handled and throws.
                 if (geometry.Dimension == Dimension.Surface)
                 {
-                    var geometryPartOfArea = new GeometryPartOfFRID.GeometryPartOfArea();
+                    var geometryPartOfArea = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfArea();
 
                     // get the dataset parts (as objects)
                     geometryPartOfArea.GetPartArea(s57Object.FRID, geometry,

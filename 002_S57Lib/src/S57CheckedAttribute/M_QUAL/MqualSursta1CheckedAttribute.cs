@@ -6,8 +6,6 @@ using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.M_QUAL;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.M_QUAL
 {

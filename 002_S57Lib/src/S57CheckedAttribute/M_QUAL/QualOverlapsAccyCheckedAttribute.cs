@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
 using S57Lib.S57Objects;
@@ -42,7 +39,7 @@ public class QualOverlapsAccyCheckedAttribute : S57ObjectCheckedAttribute
             {
                 var geometry = s57Object.FRID.Geometry.Intersection(accyObject.FRID.Geometry);
 
-                var geometryPartOfArea = new GeometryPartOfFRID.GeometryPartOfArea();
+                var geometryPartOfArea = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfArea();
 
                 // Only partial overlaps are split; the parts returned for the intersection are
                 // reported alongside the M_ACCY feature.

@@ -2,8 +2,6 @@ using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.M_SDAT;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.M_SDAT
 {

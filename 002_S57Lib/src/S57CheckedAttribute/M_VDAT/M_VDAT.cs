@@ -1,7 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.M_VDAT
 {

@@ -2,7 +2,6 @@ using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.NAVLNE;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.NAVLNE
 {

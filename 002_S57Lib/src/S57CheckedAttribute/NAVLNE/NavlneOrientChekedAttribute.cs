@@ -5,7 +5,6 @@ using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.NAVLNE;
-using System.Collections.Generic;
 
 namespace S57Lib.S57CheckedAttribute.NAVLNE
 {

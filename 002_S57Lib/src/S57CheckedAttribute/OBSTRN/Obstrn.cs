@@ -1,19 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using S57Lib.Attribute;
 using S57Lib.Errors;
-using S57Lib.Extension;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Objects;
-using S57Lib.S57ObjectError.Lights;
 using S57Lib.S57ObjectError.OBSTRN;
-using S57Lib.S57Tree;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 using System.Reflection;
 
 namespace S57Lib.S57CheckedAttribute.OBSTRN;
+using S57Lib.S57Objects;
 
 public class ObstrnExpsou1DrgareCheckedAttribute : S57ObjectCheckedAttribute
 {

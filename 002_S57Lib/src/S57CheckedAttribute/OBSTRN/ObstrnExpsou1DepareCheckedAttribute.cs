@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.Errors; 
@@ -10,6 +8,7 @@ using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.OBSTRN
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Reports an obstruction with a known VALSOU and EXPSOU 1 or unknown when it lies in a DEPARE
     /// whose range VALSOU falls outside.

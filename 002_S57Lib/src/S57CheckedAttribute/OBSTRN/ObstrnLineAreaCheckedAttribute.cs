@@ -3,8 +3,6 @@ using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.OBSTRN;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.OBSTRN
 {

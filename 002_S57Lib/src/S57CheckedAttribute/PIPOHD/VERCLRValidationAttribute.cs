@@ -4,8 +4,6 @@ using S57Lib.S57Attribute;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.PIPOHD
 {

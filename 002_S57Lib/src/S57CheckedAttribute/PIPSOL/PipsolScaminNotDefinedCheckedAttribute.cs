@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
@@ -9,6 +7,7 @@ using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.PIPSOL
 {
+    using S57Lib.S57Objects;
     public class PipsolScaminNotDefinedCheckedAttribute : S57ObjectCheckedAttribute
     {
         /// <summary>

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.S57ObjectError.RADRFL;
 using S57Lib.S57Objects;

@@ -2,11 +2,11 @@ using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System.Linq;
 using S57Lib.S57ObjectError.RECTRC;
 
 namespace S57Lib.S57CheckedAttribute.RECTRC
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// A two-way track (CATTRK 1) must coincide with at least one valid NAVLNE of CATNAV 3.
     /// </summary>

@@ -2,15 +2,14 @@ using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System.Linq;
 using NetTopologySuite.IO;
 using NetTopologySuite.Geometries;
-using System.Collections.Generic;
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError.RECTRC;
 
 namespace S57Lib.S57CheckedAttribute.RECTRC
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Flags a recommended track that meets land or floating structures (areas and lines), or
     /// water-level features with WATLEV 1 or 2.

@@ -3,7 +3,6 @@ using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
 using NetTopologySuite.Geometries;
-using System.Collections.Generic;
 using S57Lib.Object.Feature;
 using S57Lib.Geomery;
 using Coordinate = NetTopologySuite.Geometries.Coordinate;

@@ -1,11 +1,10 @@
 using S57Lib.Errors;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.RIVERS;
-using System.Linq;
-using System.Collections.Generic;
 
 namespace S57Lib.S57CheckedAttribute.RIVERS
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Flags a RIVERS feature whose geometry is the same as a SEAARE geometry.
     /// </summary>

@@ -4,8 +4,6 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.SBDARE;
-using System.Linq;
-using System.Collections.Generic;
 
 
 namespace S57Lib.S57CheckedAttribute.SBDARE

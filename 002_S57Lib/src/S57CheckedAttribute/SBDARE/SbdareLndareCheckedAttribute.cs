@@ -4,14 +4,13 @@ using S57Lib.Errors;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.SBDARE;
 
-using System.Linq;
 
-using System.Collections.Generic;
 
 
 
 namespace S57Lib.S57CheckedAttribute.SBDARE
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Flags an SBDARE whose geometry lies on, crosses, overlaps or encloses a polygon LNDARE, with
     /// one marker per overlap piece.

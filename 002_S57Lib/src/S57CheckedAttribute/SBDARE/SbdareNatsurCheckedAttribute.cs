@@ -1,8 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.SBDARE;
-using System.Linq;
-using System.Collections.Generic;
 using S57Lib.S57Attribute;
 
 

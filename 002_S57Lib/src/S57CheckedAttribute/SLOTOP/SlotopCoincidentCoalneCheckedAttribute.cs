@@ -5,11 +5,10 @@ using NetTopologySuite.Geometries;
 using NetTopologySuite.Geometries.Utilities;
 using NetTopologySuite.Operation.Union;
 using S57Lib.Object.Spatial;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.SLOTOP
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Cast a <see cref="SlotopCoincidentCoalneCheckedAttribute"/> error if a SLOTOP with CATSLO 6 is coincident with a COALNE.
     /// </summary>

@@ -1,14 +1,11 @@
 using S57Lib.Errors;
-using S57Lib.Helper;
 using S57Lib.Object.Feature;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.SMCFAC
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Cast a <see cref="SmcfacBathyCheckedAttribute"/> error if the area is bathymetric.
     /// </summary>

@@ -3,18 +3,14 @@ using S57Lib.Points;
 using S57Lib.Object;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Object.Spatial;
 using Error = S57Lib.Errors.Error;
 using S57Lib.Object.Feature;
-using S57Lib.Object.Geometry;
 using NetTopologySuite.Geometries;
-using S57Lib.ExceptionS57;
-using System;
 
 namespace S57Lib.S57CheckedAttribute.SOUNDG
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Checks that the EXPSOU attibute of Soundings has a valid value
     /// based on the depths of the sounding and the DEPARE or DRGARE

@@ -1,11 +1,7 @@
 using S57Lib.Errors;
-using S57Lib.ExceptionS57;
 using S57Lib.Object.Spatial;
-using S57Lib.Object.Geometry;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Geomery;
 
 namespace S57Lib.S57CheckedAttribute.SOUNDG

@@ -1,5 +1,4 @@
 using S57Lib.Errors;
-using S57Lib.ExceptionS57;
 using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.SOUNDG

@@ -1,12 +1,9 @@
 using S57Lib.S57ObjectError.SWPARE;
 using S57Lib.S57Objects;
-using S57Lib.Warnings;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.SWPARE
 {
+    using S57Lib.S57Objects;
     public class SwpareDrval1NotEqMqualCheckedAttribute : S57ObjectCheckedAttribute
     {
         internal override S57Lib.Errors.Error Check(S57Object s57Object)

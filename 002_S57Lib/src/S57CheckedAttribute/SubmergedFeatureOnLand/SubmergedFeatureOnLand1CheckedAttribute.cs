@@ -1,14 +1,11 @@
 using NetTopologySuite.Geometries;
 using S57Lib.S57ObjectError.SubmergedFeatureOnLand;
 using S57Lib.S57Objects;
-using S57Lib.Warnings;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.SubmergedFeatureOnLand
 {
+    using S57Lib.S57Objects;
     public class SubmergedFeatureOnLand1CheckedAttribute : S57ObjectCheckedAttribute
     {
         internal override S57Lib.Errors.Error Check(S57Object s57Object)

@@ -4,12 +4,10 @@ using S57Lib.S57Attribute;
 using S57Lib.S57ObjectError.SubmergedFeatureOnLand;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.SubmergedFeatureOnLand
 {
+    using S57Lib.S57Objects;
     /// <summary>
     /// Flags an area feature whose WATLEV is 3 when it lies within, contains or overlaps a land
     /// area or a depth area whose DRVAL2 is zero or less.

@@ -1,10 +1,6 @@
 using S57Lib.S57ObjectError.TESARE;
 using S57Lib.S57Objects;
-using S57Lib.Warnings;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.TESARE
 {

@@ -1,10 +1,6 @@
 using S57Lib.Geomery;
 using S57Lib.S57ObjectError.TSSCRS;
 using S57Lib.S57Objects;
-using S57Lib.Warnings;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.TSSCRS
 {

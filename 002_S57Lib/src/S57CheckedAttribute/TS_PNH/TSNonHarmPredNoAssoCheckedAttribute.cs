@@ -1,8 +1,5 @@
 using S57Lib.S57ObjectError.TS_PNH;
 using S57Lib.S57Objects;
-using S57Lib.Warnings;
-using System;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.TS_PNH
 {

@@ -1,12 +1,10 @@
 using S57Lib.Geomery;
 using S57Lib.S57ObjectError.TUNNEL;
 using S57Lib.S57Objects;
-using S57Lib.Warnings;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.TUNNEL
 {
+    using S57Lib.S57Objects;
     public class TunnelCoversCanalsCheckedAttribute : S57ObjectCheckedAttribute
     {
         internal override S57Lib.Errors.Error Check(S57Object s57Object)

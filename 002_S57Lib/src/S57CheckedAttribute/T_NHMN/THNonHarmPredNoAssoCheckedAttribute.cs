@@ -1,8 +1,5 @@
 using S57Lib.S57ObjectError.T_NHMN;
 using S57Lib.S57Objects;
-using S57Lib.Warnings;
-using System;
-using System.Linq;
 
 namespace S57Lib.S57CheckedAttribute.T_NHMN
 {

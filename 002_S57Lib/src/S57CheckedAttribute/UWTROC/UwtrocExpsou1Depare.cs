@@ -1,5 +1,4 @@
 using S57Lib.Errors;
-using System.Collections.Generic;
 using S57Lib.S57Objects;
 
 namespace S57Lib.S57CheckedAttribute.UWTROC;

@@ -1,8 +1,8 @@
 using S57Lib.S57ObjectError.UWTROC;
 using S57Lib.S57Objects;
-using S57Lib.S57Objects.M;
 
 namespace S57Lib.S57CheckedAttribute.UWTROC;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Flags an underwater rock with EXPSOU unset or 1 whose geometry lies within a dredged area whose

@@ -1,11 +1,9 @@
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError.UWTROC;
 using S57Lib.S57Objects;
-using S57Lib.S57Objects.M;
-using S57Lib.S57Objects.S;
-using S57Lib.S57Objects.U;
 
 namespace S57Lib.S57CheckedAttribute.UWTROC;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Flags a rock with EXPSOU 3 that lies within a depth area whose DRVAL2 is at or above the rock's

@@ -1,13 +1,10 @@
 using NetTopologySuite.Operation.Union;
-using S57Lib.Catalog;
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError.UWTROC;
 using S57Lib.S57Objects;
-using S57Lib.S57Objects.M;
-using S57Lib.S57Objects.S;
-using S57Lib.S57Objects.U;
 
 namespace S57Lib.S57CheckedAttribute.UWTROC;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Dredged-area counterpart of the EXPSOU 3 depth-area check, for point rocks only. The finding

@@ -1,11 +1,9 @@
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError.UWTROC;
 using S57Lib.S57Objects;
-using S57Lib.S57Objects.M;
-using S57Lib.S57Objects.S;
-using S57Lib.S57Objects.U;
 
 namespace S57Lib.S57CheckedAttribute.UWTROC;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Handles dredged areas that have DRVAL1 but no DRVAL2, for point rocks with EXPSOU 3.

@@ -3,6 +3,7 @@ using S57Lib.S57Objects;
 using VRID = S57Lib.Object.Spatial.VRID;
 
 namespace S57Lib.S57CheckedAttribute.UWTROC;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Reports the spatial vector records of soundings whose geometry intersects the rock.

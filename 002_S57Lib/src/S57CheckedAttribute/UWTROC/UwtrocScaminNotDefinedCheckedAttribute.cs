@@ -1,8 +1,6 @@
 using S57Lib.Object;
 using S57Lib.S57ObjectError.Scamin;
 using S57Lib.S57Objects;
-using S57Lib.S57Objects.S;
-using S57Lib.S57Objects.U;
 
 namespace S57Lib.S57CheckedAttribute.UWTROC;
 

@@ -1,9 +1,9 @@
 using NetTopologySuite.Geometries;
 using S57Lib.S57ObjectError.UWTROC;
 using S57Lib.S57Objects;
-using S57Lib.S57Objects.M;
 
 namespace S57Lib.S57CheckedAttribute.UWTROC;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Flags a rock whose SOUACC is at least the depth accuracy implied by a covering M_QUAL's CATZOC

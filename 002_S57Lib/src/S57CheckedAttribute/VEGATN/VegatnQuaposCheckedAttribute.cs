@@ -1,4 +1,3 @@
-using System.Linq;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError.VEGATN;

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
 using S57Lib.Object.Feature;
@@ -45,7 +42,7 @@ namespace S57Lib.S57CheckedAttribute.WRECKS
                 } else if (s57Object.FRID.Geometry.Overlaps(primitive.FRID.Geometry))  //SET 2
                 {
                     Geometry intersection = s57Object.FRID.Geometry.Intersection(primitive.FRID.Geometry);
-                    var xset = new GeometryPartOfFRID.GeometryPartOfArea();
+                    var xset = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfArea();
                     xset.GetPartArea(s57Object.FRID, intersection, out var affectedFRIDs, out var affectedVRIDs);
                     frids.AddRange(affectedFRIDs);
                     frids.Add(primitive.FRID);

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
@@ -48,7 +46,7 @@ namespace S57Lib.S57CheckedAttribute.WRECKS
           // For a partial overlap, the pieces of the wreck inside the depth area are reported
           // along with the area itself.
           var geo = s57Object.FRID.Geometry.Intersection(itm.FRID.Geometry);
-          var p = new GeometryPartOfFRID.GeometryPartOfArea();
+          var p = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfArea();
           p.GetPartArea(s57Object.FRID, geo, out var frida, out var _);
           frids.AddRange(frida);
           frids.Add(itm.FRID);

@@ -1,11 +1,10 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
 
 namespace S57Lib.S57CheckedAttribute.WRECKS;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Variant for dredged areas with DRVAL1 but no DRVAL2; the comparison uses DRVAL1 instead.
@@ -33,7 +32,7 @@ public class WrecksExpsou3Drgare2CheckedAttribute : S57ObjectCheckedAttribute
       else if (s57Object.FRID.Geometry.Overlaps(itm.FRID.Geometry))
       {
         var geo = s57Object.FRID.Geometry.Intersection(itm.FRID.Geometry);
-        var p = new GeometryPartOfFRID.GeometryPartOfArea();
+        var p = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfArea();
         p.GetPartArea(s57Object.FRID, geo, out var frida, out var _);
         frids.AddRange(frida);
         frids.Add(itm.FRID);

@@ -1,4 +1,3 @@
-using System.Linq;
 using S57Lib.Object.Feature;
 using S57Lib.XmlGeometry;
 using S57Lib.Errors;
@@ -7,6 +6,7 @@ using S57Lib.S57Objects;
 using S57Lib.S57ObjectError.WatlevLndare;
 
 namespace S57Lib.S57CheckedAttribute.WatlevLndare;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Flags an area feature with WATLEV 4 or 5 that coincides with a land area.
@@ -51,7 +51,7 @@ public class WatlevLndare1CheckedAttribute : S57ObjectCheckedAttribute
       {
         // A partial overlap reports the overlapping pieces of the feature plus the land area.
         var geo = s57Object.FRID.Geometry.Intersection(itm.FRID.Geometry);
-        var p = new GeometryPartOfFRID.GeometryPartOfArea();
+        var p = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfArea();
         p.GetPartArea(s57Object.FRID, geo, out var frida, out var _);
         frids.AddRange(frida);
         frids.Add(itm.FRID);

@@ -1,4 +1,3 @@
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
@@ -8,6 +7,7 @@ using S57Lib.S57ObjectError.WatlevLndare;
 using S57Lib.XmlGeometry;
 
 namespace S57Lib.S57CheckedAttribute.WatlevLndare;
+using S57Lib.S57Objects;
 
 /// <summary>
 /// Line counterpart of WatlevLndare1: flags line features with WATLEV 4 or 5 that meet area land.
@@ -50,7 +50,7 @@ public class WatlevLndare3CheckedAttribute : S57ObjectCheckedAttribute
       else if (s57Object.FRID.Geometry.Crosses(itm.FRID.Geometry))
       {
         var geo = s57Object.FRID.Geometry.Intersection(itm.FRID.Geometry);
-        var p = new GeometryPartOfFRID.GeometryPartOfLine();
+        var p = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfLine();
         // Line splitting also yields the edges involved, which are reported as related spatial
         // records.
         p.GetPartLine(s57Object.FRID, geo, out var frida, out var vrida);

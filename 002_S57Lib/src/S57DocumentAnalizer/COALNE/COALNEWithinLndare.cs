@@ -4,11 +4,8 @@ using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.S57ObjectError;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.COALNE
+namespace S57Lib.S57DocumentAnalizer.COALNE_NS
 {
     /// <summary>
     /// Reports coastline edges that lie inside a land area, or that bound a land area while also

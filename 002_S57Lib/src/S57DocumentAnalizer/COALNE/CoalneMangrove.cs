@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Geomery;
 using S57Lib.Object;
@@ -8,7 +5,7 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Objects;
 
-namespace S57Lib.S57DocumentAnalizer.COALNE
+namespace S57Lib.S57DocumentAnalizer.COALNE_NS
 {
 	public class CoalneMangrove : DocumentAnalizer
 	{

@@ -5,11 +5,8 @@ using S57Lib.Object;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.COALNE;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.COALNE
+namespace S57Lib.S57DocumentAnalizer.COALNE_NS
 {
   /// <summary>
   /// Flags coastline edges (CATCOA other than 7) that are not a boundary edge of any LNDARE area,

@@ -7,11 +7,8 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.COALNE;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.COALNE
+namespace S57Lib.S57DocumentAnalizer.COALNE_NS
 {
   /// <summary>
   /// Flags coastline and shoreline construction lines with an edge bounding only inland water areas

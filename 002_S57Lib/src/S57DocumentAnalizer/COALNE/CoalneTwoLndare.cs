@@ -4,11 +4,8 @@ using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError.COALNE;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.COALNE
+namespace S57Lib.S57DocumentAnalizer.COALNE_NS
 {
   /// <summary>
   /// Flags coastline edges shared by two or more land areas unless a shoreline construction or dry

@@ -1,10 +1,8 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Object;
 using S57Lib.S57DocumentError.C_AGGR;
 using S57Lib.S57Objects;
 
-namespace S57Lib.S57DocumentAnalizer.C_AGGR
+namespace S57Lib.S57DocumentAnalizer.C_AGGR_NS
 {
 	public class AirareRunwayCAggrAnalizer : DocumentAnalizer
 	{

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
@@ -8,7 +5,7 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.DEPARE;
 using S57Lib.S57Objects;
 
-namespace S57Lib.S57DocumentAnalizer.DEPARE
+namespace S57Lib.S57DocumentAnalizer.DEPARE_NS
 {
     public class DepareDataLimit : DocumentAnalizer
     {

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.S57Objects;
 using S57Lib.S57DocumentError.DEPARE;
@@ -10,7 +7,7 @@ using S57Lib.Geomery;
 using System.Collections.Concurrent;
 using S57Lib.Errors;
 
-namespace S57Lib.S57DocumentAnalizer.DEPARE
+namespace S57Lib.S57DocumentAnalizer.DEPARE_NS
 {
     /// <summary>
     /// Flags depth areas whose DRVAL1 or DRVAL2 matches no contour VALDCO and is not explained by

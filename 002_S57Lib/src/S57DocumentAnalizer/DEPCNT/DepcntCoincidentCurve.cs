@@ -5,12 +5,8 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.DEPCNT;
 using S57Lib.S57Objects;
-using S57Lib.S57ProcessError.JoinEdgeWithCoincidentNodes;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.DEPCNT
+namespace S57Lib.S57DocumentAnalizer.DEPCNT_NS
 {
     /// <summary>
     /// The line object is coincident with another line object.

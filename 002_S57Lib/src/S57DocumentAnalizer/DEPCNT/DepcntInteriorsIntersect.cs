@@ -6,11 +6,8 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57ObjectError.DEPCNT;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.TwoObjects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.DEPCNT
+namespace S57Lib.S57DocumentAnalizer.DEPCNT_NS
 {
     /// <summary>
     /// Interiors of the 

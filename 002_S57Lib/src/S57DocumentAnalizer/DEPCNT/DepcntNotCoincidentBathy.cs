@@ -1,19 +1,15 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Geomery;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError.DEPCNT;
 using S57Lib.S57Objects;
 using NetTopologySuite.Geometries.Utilities;
 using NetTopologySuite.Operation.Union;
-using S57Lib.Geomery.GeometryJoining;
 using S57Lib.Object.Spatial;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 
-namespace S57Lib.S57DocumentAnalizer.DEPCNT
+namespace S57Lib.S57DocumentAnalizer.DEPCNT_NS
 {
     /// <summary>
     /// The line representing a depth contour 

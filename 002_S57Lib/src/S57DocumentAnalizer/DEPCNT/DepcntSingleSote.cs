@@ -3,10 +3,8 @@ using S57Lib.Object;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.DEPCNT;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.DEPCNT
+namespace S57Lib.S57DocumentAnalizer.DEPCNT_NS
 {
     /// <summary>
     /// The line representing a depth contour 

@@ -1,14 +1,11 @@
-using System;
-using System.Collections.Generic;
 using System.ComponentModel.Design;
-using System.Linq;
 using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError.DEPCNT;
 using S57Lib.S57Objects;
 
-namespace S57Lib.S57DocumentAnalizer.DEPCNT
+namespace S57Lib.S57DocumentAnalizer.DEPCNT_NS
 {
     public class ValdcoInconsistentWithBathy : DocumentAnalizer
     {

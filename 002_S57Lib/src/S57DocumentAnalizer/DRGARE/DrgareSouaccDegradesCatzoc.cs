@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
@@ -8,7 +6,7 @@ using S57Lib.S57DocumentError.DRGARE;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 
-namespace S57Lib.S57DocumentAnalizer.DRGARE;
+namespace S57Lib.S57DocumentAnalizer.DRGARE_NS;
 
 /// <summary>
 /// Flags DRGARE objects whose SOUACC is no better, that is no smaller, than the depth accuracy that

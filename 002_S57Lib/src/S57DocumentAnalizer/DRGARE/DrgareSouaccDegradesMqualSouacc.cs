@@ -2,11 +2,8 @@ using NetTopologySuite.Geometries;
 using S57Lib.Geomery;
 using S57Lib.S57DocumentError.DRGARE;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.DRGARE
+namespace S57Lib.S57DocumentAnalizer.DRGARE_NS
 {
     /// <summary>
     ///  Object is in area with quality of data containing SOUACC 

@@ -4,8 +4,6 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError.DuplicateMeta;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer.DuplicateMeta
 {
@@ -49,7 +47,7 @@ namespace S57Lib.S57DocumentAnalizer.DuplicateMeta
                 .Where(s => s.FRID.Geometry?.IsValid ?? false).ToList();
             foreach (S57Object objMain in objsWithAttr)
             {
-                int rcidMain = objMain.FRID.RCID;
+                uint rcidMain = objMain.FRID.RCID;
                 List<S57Object> RelatedObjects = new List<S57Object>();
                 List<VRID> vridRelatedObjects = new List<VRID>();
                 foreach (S57Object objMeta in objsWithAtMETA)

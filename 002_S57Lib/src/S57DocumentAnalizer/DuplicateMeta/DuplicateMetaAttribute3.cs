@@ -1,12 +1,9 @@
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
 using S57Lib.Geomery;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError.DuplicateMeta;
 using S57Lib.S57Objects;
-using S57Lib.Tabel;
 
 namespace S57Lib.S57DocumentAnalizer.DuplicateMeta;
 

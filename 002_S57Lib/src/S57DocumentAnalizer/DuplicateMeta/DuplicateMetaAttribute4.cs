@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
-using S57Lib.Object.Meta;
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError.DuplicateMeta;
 using S57Lib.S57Objects;

@@ -1,17 +1,13 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Errors;
 using S57Lib.Geomery;
-using S57Lib.Geomery.Utils;
 using S57Lib.S57DocumentError.ICEARE;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Tuple = System.Tuple;
 
-namespace S57Lib.S57DocumentAnalizer.ICEARE
+namespace S57Lib.S57DocumentAnalizer.ICEARE_NS
 {
     /// <summary>
     /// Searches the S57 document for ICEARE objects that are not covered by LNDARE, DEPARE or UNSARE objects

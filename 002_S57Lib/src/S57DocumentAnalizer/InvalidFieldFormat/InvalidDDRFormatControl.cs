@@ -1,7 +1,5 @@
 using S57Lib.Errors;
 using S57Lib.S57DocumentError.InvalidFieldFormat;
-using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 
 namespace S57Lib.S57DocumentAnalizer.InvalidFieldFormat

@@ -1,4 +1,3 @@
-using System;
 using S57Lib.Errors;
 using S57Lib.S57DocumentError.InvalidFieldFormat;
 using S57Lib.S57Objects;

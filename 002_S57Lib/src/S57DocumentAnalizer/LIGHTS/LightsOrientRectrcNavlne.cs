@@ -4,10 +4,8 @@ using S57Lib.Geomery;
 using S57Lib.S57DocumentError.ICEARE;
 using S57Lib.S57DocumentError.LIGHTS;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.LIGHTS
+namespace S57Lib.S57DocumentAnalizer.LIGHTS_NS
 {
     /// <summary>
     /// Identifies Lights with an ORIENT attribute that are aggregated with RECTRC or NAVLNE features

@@ -1,9 +1,7 @@
 using S57Lib.Errors;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.LIGHTS
+namespace S57Lib.S57DocumentAnalizer.LIGHTS_NS
 {
     /// <summary>
     /// Identifies Lights with an ORIENT attribute whose masters are aggregated with RECTRC or NAVLNE features

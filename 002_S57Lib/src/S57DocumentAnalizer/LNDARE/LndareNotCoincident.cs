@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.S57Objects;
 using S57Lib.Geomery;
 using S57Lib.S57DocumentError.LNDARE;
@@ -8,7 +6,7 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 
-namespace S57Lib.S57DocumentAnalizer.LNDARE
+namespace S57Lib.S57DocumentAnalizer.LNDARE_NS
 {
     public class LndareNotCoincident : DocumentAnalizer
     {

@@ -3,8 +3,6 @@ using S57Lib.Errors;
 using S57Lib.Geomery;
 using S57Lib.S57DocumentError.Lines;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.S57DocumentAnalizer.Lines
 {

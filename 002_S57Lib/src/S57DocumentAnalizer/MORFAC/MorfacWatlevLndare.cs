@@ -6,10 +6,8 @@ using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError.MORFAC;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.MORFAC
+namespace S57Lib.S57DocumentAnalizer.MORFAC_NS
 {
     /// <summary>
     /// Reports area mooring facilities with WATLEV 1, 2 or 6 that are not fully covered by the

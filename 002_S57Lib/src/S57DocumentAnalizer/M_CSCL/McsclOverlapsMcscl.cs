@@ -4,10 +4,8 @@ using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError.M_CSCL;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.M_CSCL
+namespace S57Lib.S57DocumentAnalizer.M_CSCL_NS
 {
    /// <summary>
    /// Reports scale zones that contain, lie inside, or partly overlap another scale zone. Each pair

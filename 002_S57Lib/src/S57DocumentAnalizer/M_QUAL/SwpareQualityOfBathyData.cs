@@ -8,10 +8,8 @@ using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError.M_QUAL;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.M_QUAL
+namespace S57Lib.S57DocumentAnalizer.M_QUAL_NS
 {
     /// <summary>
     /// Reports area quality zones that carry DRVAL1 and are not fully covered by the union of the

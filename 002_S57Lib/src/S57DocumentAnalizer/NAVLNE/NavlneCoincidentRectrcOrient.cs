@@ -4,10 +4,8 @@ using S57Lib.Object.Feature;
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError.NAVLNE;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.NAVLNE
+namespace S57Lib.S57DocumentAnalizer.NAVLNE_NS
 {
     /// <summary>
     /// Checks that a navigation line and a recommended track sharing vertices agree in orientation,

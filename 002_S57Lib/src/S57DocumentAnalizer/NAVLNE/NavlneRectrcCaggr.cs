@@ -3,10 +3,8 @@ using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError.NAVLNE;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.NAVLNE
+namespace S57Lib.S57DocumentAnalizer.NAVLNE_NS
 {
     /// <summary>
     /// Requires every navigation line with CATNAV 1 or 3 that shares vertices with a recommended

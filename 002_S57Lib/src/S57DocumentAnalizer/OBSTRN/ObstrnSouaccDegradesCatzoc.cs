@@ -1,20 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
-using S57Lib.Attributes.AttributeDetail;
-using S57Lib.DOM.S57Doc;
-using S57Lib.Exception;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError.OBSTRN;
 using S57Lib.S57Objects;
-using S57Lib.S57RuleProcessor.LUA;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 using Error = S57Lib.Errors.Error;
 
-namespace S57Lib.S57DocumentAnalizer.OBSTRN {
+namespace S57Lib.S57DocumentAnalizer.OBSTRN_NS {
     /// <summary>
     /// Flags obstructions whose sounding accuracy is no better than what the CATZOC of the
     /// enclosing quality areas allows at their depth.

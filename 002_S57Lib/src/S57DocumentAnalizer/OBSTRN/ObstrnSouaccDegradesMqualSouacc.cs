@@ -5,10 +5,8 @@ using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError.OBSTRN;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.OBSTRN
+namespace S57Lib.S57DocumentAnalizer.OBSTRN_NS
 {
     /// <summary>
     /// Flags each obstruction whose SOUACC is not smaller than the SOUACC of a quality area it lies

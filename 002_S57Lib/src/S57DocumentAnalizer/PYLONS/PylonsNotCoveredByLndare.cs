@@ -1,18 +1,12 @@
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Union;
-using S57Lib.DOM.S57Doc;
-using S57Lib.Exception;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError.PYLONS;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.PYLONS {
+namespace S57Lib.S57DocumentAnalizer.PYLONS_NS {
     /// <summary>
     /// Flags area pylons with WATLEV 1, 2 or 6 that are not covered by land areas.
     /// </summary>

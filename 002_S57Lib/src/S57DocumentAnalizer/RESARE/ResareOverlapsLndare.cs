@@ -1,15 +1,10 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
-using S57Lib.DOM.S57Doc;
-using S57Lib.Exception;
 using S57Lib.Object.Feature;
 using S57Lib.S57DocumentError.RESARE;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 
-namespace S57Lib.S57DocumentAnalizer.RESARE {
+namespace S57Lib.S57DocumentAnalizer.RESARE_NS {
     /// <summary>
     /// Flags area restricted areas that share area with any land area.
     /// </summary>

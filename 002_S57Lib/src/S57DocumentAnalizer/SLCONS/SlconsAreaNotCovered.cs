@@ -1,19 +1,13 @@
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Union;
-using S57Lib.DOM.S57Doc;
-using S57Lib.Exception;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.SLCONS;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.SLCONS {
+namespace S57Lib.S57DocumentAnalizer.SLCONS_NS {
     /// <summary>
     /// Flags area shoreline constructions not covered by the union of land, depth and unsurveyed
     /// areas.
@@ -40,7 +34,7 @@ namespace S57Lib.S57DocumentAnalizer.SLCONS {
                             where s.FRID.PRIM == PRIM.A
                             where s.FRID.Geometry?.IsValid ?? false
                             select s).ToList()) {
-                ushort rcid = slcons.FRID.RCID;
+                uint rcid = slcons.FRID.RCID;
 
                 // When the union is missing or invalid, every construction gets an error with no
                 // feature attached.

@@ -1,14 +1,9 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
-using S57Lib.DOM.S57Doc;
-using S57Lib.Exception;
 using S57Lib.S57DocumentError.SLCONS;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
 
-namespace S57Lib.S57DocumentAnalizer.SLCONS {
+namespace S57Lib.S57DocumentAnalizer.SLCONS_NS {
     /// <summary>
     /// Checks constructions with WATLEV 3, 4 or 5 against the combined depth and unsurveyed areas
     /// only, not land.

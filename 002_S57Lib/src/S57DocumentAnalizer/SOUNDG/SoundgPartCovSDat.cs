@@ -1,16 +1,11 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using NetTopologySuite.Geometries;
-using S57Lib.DOM.S57Doc;
-using S57Lib.Exception;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.SOUNDG;
 using S57Lib.S57Objects;
 
-namespace S57Lib.S57DocumentAnalizer.SOUNDG {
+namespace S57Lib.S57DocumentAnalizer.SOUNDG_NS {
     /// <summary>
     /// Flags soundings whose points straddle more than one M_SDAT area, lie partly outside the
     /// single one they hit, or sit exactly on an M_SDAT boundary.
@@ -24,7 +19,7 @@ namespace S57Lib.S57DocumentAnalizer.SOUNDG {
             List<S57Object> sdats = (from m in S57Tree.S57Objects where m is S57Objects.M_SDAT && ( m.FRID.Geometry?.IsValid ?? false ) select m).ToList();
 
             foreach (S57Objects.SOUNDG soundg in soundgs) {
-                ushort rcidSoundg = soundg.FRID.RCID;
+                uint rcidSoundg = soundg.FRID.RCID;
                 // A sounding touching two or more M_SDAT areas is reported whether or not either
                 // covers it fully.
                 List<S57Object> interSect = ( from m in sdats where m.FRID.Geometry.Intersects(soundg.FRID.Geometry) select m ).ToList();

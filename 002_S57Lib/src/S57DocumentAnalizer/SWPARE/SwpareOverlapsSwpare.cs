@@ -1,8 +1,7 @@
 using NTSH = NetTopologySuite.Geometries;
-using System.Linq;
 using System.Xml.Serialization;
 
-namespace S57Lib.S57DocumentAnalizer.SWPARE
+namespace S57Lib.S57DocumentAnalizer.SWPARE_NS
 
 {
     /// <summary>

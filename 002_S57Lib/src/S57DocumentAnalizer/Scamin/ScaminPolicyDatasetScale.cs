@@ -1,10 +1,6 @@
-using System.Linq;
-using S57Lib.DOM.S57Doc;
-using S57Lib.Exception;
 using S57Lib.Geomery;
 using S57Lib.S57DocumentError.Scamin;
 using S57Lib.S57Objects;
-using S57Lib.Zipped;
 
 namespace S57Lib.S57DocumentAnalizer.Scamin {
     /// <summary>

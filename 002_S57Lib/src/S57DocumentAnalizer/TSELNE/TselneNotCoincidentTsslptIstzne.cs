@@ -1,8 +1,7 @@
 using S57Lib.Object.Spatial;
-using System.Linq;
 using System.Xml.Serialization;
 
-namespace S57Lib.S57DocumentAnalizer.TSELNE
+namespace S57Lib.S57DocumentAnalizer.TSELNE_NS
 
 {
     /// <summary>

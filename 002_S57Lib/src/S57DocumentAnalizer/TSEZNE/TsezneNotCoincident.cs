@@ -1,9 +1,7 @@
 using System.Xml.Serialization;
-using System.Collections.Generic;
-using System.Linq;
 using S57Lib.S57Objects;
 
-namespace S57Lib.S57DocumentAnalizer.TSEZNE
+namespace S57Lib.S57DocumentAnalizer.TSEZNE_NS
 
 {
     /// <summary>

@@ -5,10 +5,8 @@ using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.S57DocumentError.TSSBND;
 using S57Lib.S57Objects;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.TSSBND
+namespace S57Lib.S57DocumentAnalizer.TSSBND_NS
 {
     /// <summary>
     /// Flags boundary line edges that are shared by a TSEZNE edge and also by a TSSRON, TSSLPT or

@@ -5,10 +5,8 @@ using S57Lib.S57DocumentError;
 using S57Lib.S57DocumentError.TSSCRS;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.TSSCRS
+namespace S57Lib.S57DocumentAnalizer.TSSCRS_NS
 {
     /// <summary>
     /// Flags each area TSSCRS that overlaps, contains or lies inside an area TSEZNE, with one error

@@ -7,10 +7,8 @@ using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError;
 using S57Lib.S57Objects;
 using S57Lib.S57ObjectError;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.TSSLPT
+namespace S57Lib.S57DocumentAnalizer.TSSLPT_NS
 {
     /// <summary>
     /// Requires ORIENT on each area TSSLPT unless it borders three or more lane, crossing or

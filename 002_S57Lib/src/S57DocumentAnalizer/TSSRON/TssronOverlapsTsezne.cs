@@ -4,10 +4,8 @@ using S57Lib.S57DocumentError;
 using S57Lib.S57DocumentError.TSSRON;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 
-namespace S57Lib.S57DocumentAnalizer.TSSRON
+namespace S57Lib.S57DocumentAnalizer.TSSRON_NS
 {
     /// <summary>
     /// Flags each area TSSRON that overlaps, contains or lies inside an area TSEZNE, and records

@@ -1,8 +1,7 @@
 using S57Lib.Object.Spatial;
 using S57Lib.Points;
-using System.Collections.Generic;
 
-namespace S57Lib.S57DocumentAnalizer.UWTROC
+namespace S57Lib.S57DocumentAnalizer.UWTROC_NS
 {
     /// <summary>
     /// Turns the rock and sounding contacts already collected in the tree into one error per rock,

@@ -5,11 +5,9 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 using WRECKS_S57_Error = S57Lib.S57DocumentError.WRECKS;
 
-namespace S57Lib.S57DocumentAnalizer.WRECKS
+namespace S57Lib.S57DocumentAnalizer.WRECKS_NS
 {
     /// <summary>
     /// Flags a wreck whose SOUACC is equal to or worse than the depth accuracy that its VALSOU and

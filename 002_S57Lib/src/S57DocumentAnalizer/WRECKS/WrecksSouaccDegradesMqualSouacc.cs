@@ -4,11 +4,9 @@ using S57Lib.Object.Spatial;
 using S57Lib.S57Attribute;
 using S57Lib.S57Objects;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System.Collections.Generic;
-using System.Linq;
 using WRECKS_S57_Error = S57Lib.S57DocumentError.WRECKS;
 
-namespace S57Lib.S57DocumentAnalizer.WRECKS
+namespace S57Lib.S57DocumentAnalizer.WRECKS_NS
 {
     /// <summary>
     /// Flags an area or point wreck whose SOUACC is no better than the SOUACC recorded on a quality

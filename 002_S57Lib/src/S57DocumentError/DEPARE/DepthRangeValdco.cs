@@ -1,5 +1,4 @@
 using S57Lib.S57Objects;
-using System.Collections.Generic;
 
 namespace S57Lib.S57DocumentError.DEPARE
 {

@@ -1,8 +1,6 @@
-using S57Lib.Document;
 using S57Lib.Errors;
 using S57Lib.S57Attribute;
 using S57Lib.Object;
-using System;
 
 namespace S57Lib.S57DocumentError.DRGARE
 {

@@ -1,4 +1,3 @@
-using S57Lib.Document;
 using S57Lib.Errors;
 using S57Lib.Object;
 

@@ -1,8 +1,4 @@
-using System;
 using S57Lib.Errors;
-using S57Lib.Dataset;
-using S57Lib.Exceptions;
-using S57Lib.Helper;
 
 namespace S57Lib.S57ObjectError.BRIDGE
 {

@@ -1,7 +1,4 @@
 using S57Lib.Errors;
-using S57Lib.Dataset;
-using S57Lib.Exceptions;
-using S57Lib.Helper;
 
 namespace S57Lib.S57ObjectError.CBLSUB
 {

@@ -1,5 +1,4 @@
 using S57Lib.Errors;
-using System;
 
 namespace S57Lib.S57ObjectError.LIGHTS
 {

@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 
 namespace S57Lib.S57ObjectError.LIGHTS
 {

@@ -1,6 +1,4 @@
 using S57Lib.Errors;
-using System;
-using System.Linq;
 
 namespace S57Lib.S57ObjectError.LNDELV
 {

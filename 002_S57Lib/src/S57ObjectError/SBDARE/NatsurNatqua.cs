@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using S57Lib.Errors;
 
 namespace S57Lib.S57ObjectError.SBDARE

@@ -1,4 +1,3 @@
-using System;
 using S57Lib.Errors;
 
 namespace S57Lib.S57ObjectError.SLOGRD

@@ -1,8 +1,4 @@
-using S57Lib.Dataset;
 using S57Lib.Errors;
-using S57Lib.Product;
-using S57Lib.Product.OGR;
-using System;
 
 namespace S57Lib.S57ObjectError.UWTROC
 {

@@ -1,9 +1,5 @@
 using S57Lib.Errors;
-using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using Newtonsoft.Json;
 
 namespace S57Lib.Test.Support;

@@ -1,5 +1,3 @@
-using System.IO;
-using S57Lib.Service;
 using System.ComponentModel.DataAnnotations;
 
 namespace S57Lib.Types.Directory

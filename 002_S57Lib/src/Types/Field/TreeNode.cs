@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 
 namespace S57Lib.Types.Field
 {

@@ -1,8 +1,5 @@
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using GeometryCollection=NetTopologySuite.Geometries.GeometryCollection;
 using NetTopologySuite.Geometries;
 namespace S57Lib.XmlGeometry.GeometryPartOfFRID

@@ -2,9 +2,6 @@ using NetTopologySuite.Geometries;
 using S57Lib.Geomery;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace S57Lib.XmlGeometry.GeometryPartOfFRID
 { 

@@ -2,8 +2,6 @@ using NetTopologySuite.Geometries;
 using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.XmlGeometry.GeometryPartOfFRID
 {

@@ -1,6 +1,5 @@
 using NetTopologySuite.Geometries;
 using S57Lib.Object.Spatial;
-using System.Collections.Generic;
 
 namespace S57Lib.XmlGeometry.GeometryPartOfVRID
 {

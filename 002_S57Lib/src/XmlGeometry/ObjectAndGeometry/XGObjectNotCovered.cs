@@ -2,7 +2,6 @@ using NetTopologySuite.Geometries;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.XmlGeometry.GeometryPartOfVRID;
-using System.Collections.Generic;
 
 namespace S57Lib.XmlGeometry.ObjectAndGeometry
 {

@@ -2,9 +2,6 @@ using NetTopologySuite.Geometries;
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using GeometryCollection = NetTopologySuite.Geometries.GeometryCollection;
 
 namespace S57Lib.XmlGeometry.TwoObjects

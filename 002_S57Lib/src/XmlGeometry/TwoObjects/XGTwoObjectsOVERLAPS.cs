@@ -1,8 +1,6 @@
 using S57Lib.Object.Feature;
 using S57Lib.Object.Spatial;
 using S57Lib.XmlGeometry.GeometryPartOfFRID;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.XmlGeometry.TwoObjects
 {

@@ -1,8 +1,6 @@
 using S57Lib.Errors;
 using S57Lib.S57ObjectError.InvalidStatusCombination;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
 
 namespace S57Lib.S57CheckedAttribute.STATUS.StatusCheckFactory
 {
@@ -23,14 +21,22 @@ namespace S57Lib.S57CheckedAttribute.STATUS.StatusCheckFactory
         {
             if (CheckValues(statusList, out int value))
             {
-                // Every rule reports through InvalidStatusCombinationA, with MainValue as First
-                // and the partner as Second.
-                errors.Add(new InvalidStatusCombinationA
+                // Each rule reports through the error class of its letter (559a to 559g), with
+                // MainValue as First and the partner as Second.
+                InvalidStatusCombination error = Type switch
                 {
-                    S57Object = s57Object,
-                    First = MainValue,
-                    Second = value
-                });
+                    "b" => new InvalidStatusCombinationB(),
+                    "c" => new InvalidStatusCombinationC(),
+                    "d" => new InvalidStatusCombinationD(),
+                    "e" => new InvalidStatusCombinationE(),
+                    "f" => new InvalidStatusCombinationF(),
+                    "g" => new InvalidStatusCombinationG(),
+                    _ => new InvalidStatusCombinationA(),
+                };
+                error.S57Object = s57Object;
+                error.First = MainValue;
+                error.Second = value;
+                errors.Add(error);
             }
         }
     }
@@ -47,7 +53,7 @@ namespace S57Lib.S57CheckedAttribute.STATUS.StatusCheckFactory
             {
                 // Only the first partner in list order is reported; for [1, 5, 2] Second is 5 and
                 // the 2 is not reported.
-                var index = list.FindIndex(x => x == 2 || x == 5);
+                var index = list.FindIndex(x => x == 2 || x == 5 || x == 7);
 
                 if(index >= 0)
                 {

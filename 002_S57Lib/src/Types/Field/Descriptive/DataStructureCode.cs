@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using S57Lib.Service;
 
 namespace S57Lib.Types.Field.Descriptive
 {

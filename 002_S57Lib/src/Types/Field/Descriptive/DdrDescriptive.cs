@@ -1,5 +1,3 @@
-using S57Lib.Types.Field;
-using System.IO;
 
 namespace S57Lib.Types.Field.Descriptive
 {

@@ -1,5 +1,3 @@
-using S57Lib.Converters;
-using System;
 
 namespace S57Lib.Types.Field.Descriptive
 {

@@ -1,4 +1,3 @@
-using System.IO;
 using System.ComponentModel.DataAnnotations;
 
 namespace S57Lib.Types.Field.Descriptive
