@@ -70,6 +70,7 @@ namespace S57Lib
                                 }
                             }
                             Check1024b(s57Tree0, s57Tree1);
+                            S57Trees[temp] = s57Tree1;
                         }
                         i++;
                     }

@@ -53,7 +53,7 @@ namespace S57Lib.Tests.Records
         [Fact]
         public void ReadMap_of_a_base_cell_gives_its_records_coordinates_and_attributes()
         {
-            string path = Path.Combine(Dir(), "GB000001.000");
+            string path = Path.Combine(Dir(), "US5TEST1.000");
             Base().Save(path);
 
             var map = Read(path);
@@ -91,22 +91,22 @@ namespace S57Lib.Tests.Records
         public void ReadMap_of_an_update_applies_inserts_modifies_deletes_and_pointer_and_coordinate_updates()
         {
             string dir = Dir();
-            Base().Save(Path.Combine(dir, "GB000001.000"));
+            Base().Save(Path.Combine(dir, "US5TEST1.000"));
             var u1 = CellWriter.Update(1);
             u1.Vector(RCNM.VI, 7).SG2D((50.8, 1.8));
             u1.Vector(RCNM.VI, 1, RUIN.D, 2);
             u1.Feature(16, 74, PRIM.P).FSPT(RCNM.VI, 7);
             u1.Feature(13, 74, PRIM.P, RUIN.M, 2).ATTF((116, "Tower2"), (35, "\x7F"), (75, "3"));
             u1.Feature(12, 129, PRIM.P, RUIN.D, 2, fidn: 0);
-            u1.Save(Path.Combine(dir, "GB000001.001"));
+            u1.Save(Path.Combine(dir, "US5TEST1.001"));
             var u2 = CellWriter.Update(2);
             u2.Vector(RCNM.VE, 5, RUIN.M, 2).SGCC(CCUI.I, 2, 1).SG2D((51.5, 1.5));
             u2.Vector(RCNM.VE, 6, RUIN.M, 2).VRPC(VPUI.M, 2, 1).VRPT(RCNM.VC, 3, TOPI.E);
             u2.Feature(11, 30, PRIM.L, RUIN.M, 2).FSPC(FSUI.I, 2, 1).FSPT(RCNM.VE, 5, ORNT.F);
             u2.Feature(15, 400, PRIM.N, RUIN.M, 2, 255).FFPC(FFUI.D, 1, 1);
-            u2.Save(Path.Combine(dir, "GB000001.002"));
+            u2.Save(Path.Combine(dir, "US5TEST1.002"));
 
-            var map = Read(Path.Combine(dir, "GB000001.002"));
+            var map = Read(Path.Combine(dir, "US5TEST1.002"));
 
             Assert.Empty(map.Errors);
             Assert.True(map.IsUpdate);
@@ -186,19 +186,19 @@ namespace S57Lib.Tests.Records
         public void Update_errors_are_those_of_the_last_update()
         {
             string dir = Dir();
-            Base().Save(Path.Combine(dir, "GB000001.000"));
+            Base().Save(Path.Combine(dir, "US5TEST1.000"));
             var u1 = CellWriter.Update(1);
             u1.Feature(16, 74, PRIM.P).FSPT(RCNM.VI, 99);
-            u1.Save(Path.Combine(dir, "GB000001.001"));
+            u1.Save(Path.Combine(dir, "US5TEST1.001"));
             var u2 = CellWriter.Update(2);
             u2.Feature(13, 74, PRIM.P, RUIN.M, 3).ATTF((116, "X"));
             u2.Feature(40, 74, PRIM.P, RUIN.M, 2).ATTF((116, "X"));
             u2.Vector(RCNM.VI, 1, RUIN.D, 2).SG2D((1.0, 1.0));
-            u2.Save(Path.Combine(dir, "GB000001.002"));
+            u2.Save(Path.Combine(dir, "US5TEST1.002"));
 
-            Assert.Equal(new[] { "RelatedObjDoesntExistFSPT" }, Names(Read(Path.Combine(dir, "GB000001.001")).Errors));
+            Assert.Equal(new[] { "RelatedObjDoesntExistFSPT" }, Names(Read(Path.Combine(dir, "US5TEST1.001")).Errors));
             Assert.Equal(new[] { "ImportError", "InvalidRVER", "UpdateObjDoesntExist", "FieldsAfterDelete" },
-                Names(Read(Path.Combine(dir, "GB000001.002")).Errors));
+                Names(Read(Path.Combine(dir, "US5TEST1.002")).Errors));
         }
 
         [Fact]

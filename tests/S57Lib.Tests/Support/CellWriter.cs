@@ -17,22 +17,22 @@ namespace S57Lib.Tests.Support
     ///     .SG2D((51.0, 1.0), (51.0, 2.0), (50.0, 2.0));             // closed edge, clockwise
     /// cell.Feature(10, 302, PRIM.A).ATTF((18, "1"))                 // M_COVR CATCOV=1
     ///     .FSPT(RCNM.VE, 3, ORNT.F, USAG.E);
-    /// cell.Feature(11, 42, PRIM.A).ATTF((87, "0"), (88, "10"))      // DEPARE DRVAL1/DRVAL2
+    /// cell.Feature(11, 42, PRIM.A, grup: 1).ATTF((87, "0"), (88, "10")) // DEPARE DRVAL1/DRVAL2
     ///     .FSPT(RCNM.VE, 3, ORNT.F, USAG.E);
     /// cell.Feature(12, 129, PRIM.P).FSPT(RCNM.VI, 1);               // SOUNDG
-    /// cell.Save(Path.Combine(dir, "GB000001.000"));
+    /// cell.Save(Path.Combine(dir, "US5TEST1.000"));
     ///
     /// var upd = CellWriter.Update(1);                               // update 1: no DSPM, EXPP R, PROF ER
-    /// upd.Feature(11, 42, PRIM.A, RUIN.M, rver: 2).ATTF((88, "20")); // modify DRVAL2
+    /// upd.Feature(11, 42, PRIM.A, RUIN.M, rver: 2, grup: 1).ATTF((88, "20")); // modify DRVAL2
     /// upd.Vector(RCNM.VE, 3, RUIN.M, rver: 2).SGCC(CCUI.D, 1, 1);   // delete the first vertex
     /// upd.Feature(12, 129, PRIM.P, RUIN.D, rver: 2, fidn: 0);       // delete (FRID only)
-    /// upd.Save(Path.Combine(dir, "GB000001.001"));
-    /// CellWriter.Catalog(Path.Combine(dir, "CATALOG.031"), ("GB000001.000", "BIN"));
+    /// upd.Save(Path.Combine(dir, "US5TEST1.001"));
+    /// CellWriter.Catalog(Path.Combine(dir, "CATALOG.031"), "US5TEST1.000", "US5TEST1.001");
     /// </code>
     /// </summary>
     public sealed class CellWriter
     {
-        public string Dsnm = "GB000001.000", Edtn = "1", Updn = "0", Uadt = "20240101", Isdt = "20240101", Sted = "03.1", Psdn = "", Pred = "2.0", Comt = "";
+        public string Dsnm = "US5TEST1.000", Edtn = "1", Updn = "0", Uadt = "20240101", Isdt = "20240101", Sted = "03.1", Psdn = "", Pred = "2.0", Comt = "";
         public byte Expp = 1, Intu = 5, Prsp = 1, Prof = 1, Dstr = 2, Aall = 1, Nall = 1;
         public ushort Agen = 550;
         public byte Hdat = 2, Vdat = 17, Sdat = 23, Duni = 1, Huni = 1, Puni = 1, Coun = 1;
@@ -98,8 +98,9 @@ namespace S57Lib.Tests.Support
             File.WriteAllBytes(path, Iso8211(recs, 1, 1));
         }
 
-        public static void Catalog(string path, params (string File, string Impl)[] entries) =>
-            Catalog(path, entries.Select(e => (e.File, e.Impl, "", "", "", "", "")).ToArray());
+        /// <summary>CATALOG.031 listing binary files without extents and CRC.</summary>
+        public static void Catalog(string path, params string[] files) =>
+            Catalog(path, files.Select(f => (f, "BIN", "", "", "", "", "")).ToArray());
 
         /// <summary>Fixed-width text A(n)/R(n)/I(n), written without unit terminator.</summary>
         public static byte[] Fixed(string s) => Encoding.Latin1.GetBytes(s);

@@ -16,11 +16,13 @@ namespace S57Lib.Tests.Tree
         /// A cell 50-51N 1-2E: land west of 1.3E behind a coastline, one depth area 0-10 m east of
         /// it, coverage and quality over all, a 5 m sounding, a light on land and a lateral buoy.
         /// </summary>
-        internal static CellWriter WellFormed()
+        internal static CellWriter WellFormed() => Build();
+
+        internal static CellWriter Build(string boyshp = "2", bool unclosed = false, (double, double)? buoyAt = null, bool foid = false, bool natf = false)
         {
             var cell = new CellWriter { Dsnm = "GB500001.000", Agen = 540 };
             cell.Vector(RCNM.VI, 21).SG3D((50.5, 1.6, 5.0));
-            cell.Vector(RCNM.VI, 22).SG2D((50.6, 1.7));
+            cell.Vector(RCNM.VI, 22).SG2D(buoyAt ?? (50.6, 1.7));
             cell.Vector(RCNM.VC, 1).SG2D((50.0, 1.0));
             cell.Vector(RCNM.VC, 2).SG2D((51.0, 1.0));
             cell.Vector(RCNM.VC, 3).SG2D((51.0, 1.3));
@@ -35,16 +37,21 @@ namespace S57Lib.Tests.Tree
             Edge(cell, 16, 6, 1);
             Edge(cell, 17, 6, 3, (50.5, 1.31));
 
-            Area(cell.Feature(31, 302, PRIM.A).ATTF((18, "1")), USAG.E, 11, 12, 13, 14, 15, 16);
+            Area(cell.Feature(31, 302, PRIM.A).ATTF((18, "1")), USAG.C, 11, 12, 13, 14, 15, 16);
             Area(cell.Feature(32, 306, PRIM.A).ATTF((109, "1")), USAG.C, 11, 12, 13, 14, 15, 16);
             Area(cell.Feature(33, 308, PRIM.A).ATTF((72, "6")), USAG.C, 11, 12, -17, 16);
-            Area(cell.Feature(34, 308, PRIM.A).ATTF((72, "2")), USAG.C, 17, 13, 14, 15);
+            Area(cell.Feature(34, 308, PRIM.A).ATTF((72, "2")), USAG.C, unclosed ? new[] { 17, 13, 14 } : new[] { 17, 13, 14, 15 });
             Area(cell.Feature(35, 71, PRIM.A, grup: 1), USAG.C, 11, 12, -17, 16);
-            Area(cell.Feature(36, 42, PRIM.A, grup: 1).ATTF((87, "0"), (88, "10")), USAG.C, 17, 13, 14, 15);
+            Area(cell.Feature(36, 42, PRIM.A, grup: 1).ATTF((87, "0"), (88, "10")), USAG.C, unclosed ? new[] { 17, 13, 14 } : new[] { 17, 13, 14, 15 });
             cell.Feature(37, 30, PRIM.L).FSPT(RCNM.VE, 17, ORNT.R);
             cell.Feature(38, 129, PRIM.P).FSPT(RCNM.VI, 21);
-            cell.Feature(39, 17, PRIM.P).ATTF((4, "2"), (36, "1"), (75, "3")).FSPT(RCNM.VI, 22).FFPT(40, RIND.S);
-            cell.Feature(40, 75, PRIM.P).ATTF((75, "3"), (107, "2"), (141, "(1)"), (142, "5")).FSPT(RCNM.VI, 22);
+            var buoy = cell.Feature(39, 17, PRIM.P);
+            if (boyshp != null)
+                buoy.ATTF((4, boyshp));
+            buoy.ATTF((36, "1"), (75, "3")).FSPT(RCNM.VI, 22).FFPT(40, RIND.S);
+            if (natf)
+                buoy.Field("NATF", (ushort)116, CellWriter.Fixed("Buoy"));
+            cell.Feature(40, 75, PRIM.P, fidn: foid ? 38 : null).ATTF((75, "3"), (107, "2"), (141, "(1)"), (142, "5")).FSPT(RCNM.VI, 22);
             return cell;
         }
 
@@ -73,10 +80,23 @@ namespace S57Lib.Tests.Tree
             return tree;
         }
 
-        [Fact]
-        public void Probe()
+        public static TheoryData<string> Variants => new() { "boyshp99", "noboyshp", "unclosed", "onland", "foid", "natf" };
+
+        [Theory]
+        [MemberData(nameof(Variants))]
+        public void Probe(string v)
         {
-            var tree = Read(WellFormed(), out var read);
+            var cell = WellFormed();
+            switch (v)
+            {
+                case "boyshp99": cell = Build(boyshp: "99"); break;
+                case "noboyshp": cell = Build(boyshp: null); break;
+                case "unclosed": cell = Build(unclosed: true); break;
+                case "onland": cell = Build(buoyAt: (50.6, 1.2)); break;
+                case "foid": cell = Build(foid: true); break;
+                case "natf": cell = Build(natf: true); break;
+            }
+            var tree = Read(cell, out var read);
             output.WriteLine($"read {read} objects {tree.S57Objects.Count} step {tree.StepProgress.Step} {tree.StepProgress.Progress}/{tree.StepProgress.MaxProgress}");
             foreach (var e in tree.Errors)
                 output.WriteLine($"{e.GetType().FullName} {e.No} {e.XmlMessage}");
