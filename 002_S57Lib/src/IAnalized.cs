@@ -33,12 +33,12 @@ namespace S57Lib
                     {
                         if (tree.CheckFilter?.DocumentAnalizers.Contains(a.GetType()) == true)
                         {
-                            a.Analize();
+                            Run(a);
                         }
                     }
                     else
                     {
-                        a.Analize();
+                        Run(a);
                         lock (tree.StepProgress)
                         {
                             tree.StepProgress.Progress++;
@@ -52,6 +52,20 @@ namespace S57Lib
                 an.Analize();
             }
             return;
+        }
+
+        /// <summary>
+        /// An analyzer that fails on a bad cell loses only its own findings; the others still run.
+        /// </summary>
+        protected static void Run(IAnalizer analizer)
+        {
+            try
+            {
+                analizer.Analize();
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }

@@ -54,8 +54,7 @@ namespace S57Lib
         public FileInfo FileInfo { get; set; }
 
         /// <summary>
-        /// The tree the records are read for; each FRID gets it on creation, so its fields can
-        /// report to the tree while the file is still being parsed.
+        /// The tree the records are read for, if any; each FRID gets it on creation.
         /// </summary>
         public S57Tree S57Tree { get; set; }
 

@@ -14,12 +14,9 @@ using S57Lib.Progress;
 using S57Lib.S57Attribute;
 using S57Lib.S57DocumentAnalizer;
 using S57Lib.S57DocumentError;
+using S57Lib.S57DocumentError.EmptyRef;
 using S57Lib.S57DocumentError.InvalidRCNM;
 using S57Lib.S57Objects;
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 
 namespace S57Lib
@@ -35,6 +32,9 @@ namespace S57Lib
             CheckFilter = checkFilter;
         }
 
+        /// <summary>
+        /// The checks and analyzers to run; null runs all.
+        /// </summary>
         public CheckFilter CheckFilter { get; set; }
         public bool ScaminPolicy { get; set; }
         public Catalog Catalog { get; set; }
@@ -51,12 +51,22 @@ namespace S57Lib
         public DSPM DSPM { get; private set; }
 
         public Dictionary<NAME, VRID> VRIDS { get; } = new Dictionary<NAME, VRID>();
+        /// <summary>
+        /// Feature records (RCNM = FE), also those of a class that gives no S57Object; records
+        /// with another RCNM are kept apart in InvalidRCNMFRIDs.
+        /// </summary>
         public Dictionary<NAME, FRID> FRIDS { get; } = new Dictionary<NAME, FRID>();
         public List<FRID> InvalidRCNMFRIDs { get; } = new List<FRID>();
         public List<S57Object> S57Objects { get; } = new List<S57Object>();
         public Dictionary<NAME, S57Object> S57ObjectsNAME { get; } = new Dictionary<NAME, S57Object>();
         public Dictionary<LNAM, S57Object> S57ObjectLNAMS { get; } = new Dictionary<LNAM, S57Object>();
+        /// <summary>
+        /// The FOIDs held by more than one feature.
+        /// </summary>
         public Dictionary<LNAM, List<S57Object>> FOIDRepeatDic { get; } = new Dictionary<LNAM, List<S57Object>>();
+        /// <summary>
+        /// Masters: a master's NAME to its slaves. Slaves: a slave's NAME to its masters.
+        /// </summary>
         public Dictionary<NAME, List<S57Object>> Masters { get; } = new Dictionary<NAME, List<S57Object>>();
         public Dictionary<NAME, List<S57Object>> Slaves { get; } = new Dictionary<NAME, List<S57Object>>();
         public List<S57Object> Group1 { get; private set; } = new List<S57Object>();
@@ -68,6 +78,11 @@ namespace S57Lib
         public List<List<S57Object>> DuplicateAttrFeatures { get; private set; } = new List<List<S57Object>>();
         public List<List<S57Object>> DuplicateAttrGeometryFeatures { get; private set; } = new List<List<S57Object>>();
 
+        /// <summary>
+        /// Unions of the valid area geometries of the classes named: Water is DEPARE, DRGARE and
+        /// UNSARE, Ground is FLODOC, HULKES, LNDARE and PONTON, Coverage is M_COVR with CATCOV = 1,
+        /// FullCoverage every M_COVR (the cell extent), Skin the skin of the earth (Group1).
+        /// </summary>
         public Geometry LndareGeometry { get; private set; }
         public Geometry WaterGeometry { get; private set; }
         public Geometry GroundGeometry { get; private set; }
@@ -85,12 +100,15 @@ namespace S57Lib
         public NAME[] EdgesOfGroup1 { get; private set; } = new NAME[0];
         public NAME[] COALNE_ves { get; private set; } = new NAME[0];
         public List<VRID> BathymetricSkinOfTheEarth { get; private set; } = new List<VRID>();
-        public STRtree<VRID> EdgesSTRtree { get; private set; } = new STRtree<VRID>();
-        public STRtree<S57Object> STRtree { get; private set; } = new STRtree<S57Object>();
+        public STRtree<VRID> EdgesSTRtree { get; } = new STRtree<VRID>();
+        public STRtree<S57Object> STRtree { get; } = new STRtree<S57Object>();
         public ICoincindent Coincindent { get; private set; }
-        public List<SoundgPoint> SoundgPoints { get; private set; } = new List<SoundgPoint>();
-        public Dictionary<SoundgPoint, List<SoundgPoint>> CloseSoundgPoints { get; private set; } = new Dictionary<SoundgPoint, List<SoundgPoint>>();
-        public Dictionary<BasePoint, List<SoundgPoint>> UwtrocIntersectsSoundg { get; private set; } = new Dictionary<BasePoint, List<SoundgPoint>>();
+        public List<SoundgPoint> SoundgPoints { get; } = new List<SoundgPoint>();
+        public Dictionary<SoundgPoint, List<SoundgPoint>> CloseSoundgPoints { get; } = new Dictionary<SoundgPoint, List<SoundgPoint>>();
+        public Dictionary<BasePoint, List<SoundgPoint>> UwtrocIntersectsSoundg { get; } = new Dictionary<BasePoint, List<SoundgPoint>>();
+        /// <summary>
+        /// The least DRVAL1 and the greatest DRVAL2 of the depth areas.
+        /// </summary>
         public double? ShallowestDEPARE { get; private set; }
         public double? DeepestDEPARE { get; private set; }
 
@@ -113,6 +131,8 @@ namespace S57Lib
             fileInfo = new FileInfo(fileName);
             StepProgress.Step = Step.ISO8221;
             var map = new Map();
+            // The records know their tree from the moment they are parsed.
+            map.Base.S57Tree = this;
             try
             {
                 var read = map.ReadMap(fileName);
@@ -126,7 +146,11 @@ namespace S57Lib
                 StepProgress.Progress = 1;
                 if (!read)
                     return false;
-                IndexRecords(map.Objects);
+                IndexRecords(map.Objects, map.BaseAgency);
+                if (DSPM != null && !LowWaterDatums.Contains(DSPM.SDAT))
+                    Errors.Add(new SdatNotLowWater());
+                if (DSPM != null && !HighWaterDatums.Contains(DSPM.VDAT))
+                    Errors.Add(new VdatNotHighWater());
                 if (map.IsDeletedCell)
                     return true;
 
@@ -140,8 +164,15 @@ namespace S57Lib
                 StepProgress.MaxProgress = S57Objects.Count;
                 foreach (var s57Object in S57Objects)
                 {
-                    foreach (var error in s57Object.Check())
-                        Errors.Add(error);
+                    // A feature whose checks fail on a bad cell loses only its own findings.
+                    try
+                    {
+                        foreach (var error in s57Object.Check())
+                            Errors.Add(error);
+                    }
+                    catch (Exception)
+                    {
+                    }
                     StepProgress.Progress++;
                 }
                 return true;
@@ -161,9 +192,9 @@ namespace S57Lib
         /// <summary>
         /// Indexes the records by NAME, attaches this tree to them and reports the record-level
         /// errors: a repeated NAME (check 3), an RCNM outside table 2.2 (check 4), an RCID out of
-        /// range (check 5).
+        /// range (check 5), and a FOID/AGEN other than the base's.
         /// </summary>
-        private void IndexRecords(List<object> objects)
+        private void IndexRecords(List<object> objects, ushort baseAgency)
         {
             foreach (var vRID in objects.OfType<VRID>())
             {
@@ -185,8 +216,16 @@ namespace S57Lib
                 }
                 else if (!FRIDS.TryAdd(fRID.NAME, fRID))
                     Errors.Add(new DuplicateRcnmRcid(fRID.NAME) { FRID = fRID });
+                if (fRID.FOID != null && fRID.FOID.AGEN != baseAgency)
+                    Errors.Add(new FoidAgenDoesntMatchBase { FRID = fRID, RealAgen = baseAgency });
             }
         }
+
+        /// <summary>
+        /// S-57 VERDAT values of the low and of the high water datums, each with 24, local datum.
+        /// </summary>
+        private static readonly byte[] LowWaterDatums = { 1, 2, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 22, 23, 24, 27 };
+        private static readonly byte[] HighWaterDatums = { 16, 17, 18, 20, 21, 24, 28, 29, 30 };
 
         private void CheckRCID(NAME nAME, string field, FRID fRID, VRID vRID)
         {
@@ -211,20 +250,6 @@ namespace S57Lib
                 };
                 Run(analizer);
                 StepProgress.Progress++;
-            }
-        }
-
-        /// <summary>
-        /// A record whose analyzer fails keeps the findings made so far; the other records go on.
-        /// </summary>
-        private static void Run(IAnalizer analizer)
-        {
-            try
-            {
-                analizer.Analize();
-            }
-            catch (Exception)
-            {
             }
         }
 
@@ -364,9 +389,10 @@ namespace S57Lib
         }
 
         /// <summary>
-        /// Edge sets and the edge index; edges that lie on one another (from
-        /// VRIDMonotoneChainOverlapAction) are equal when each lies wholly on the other, otherwise
-        /// overlapping.
+        /// Edge sets and the edge index. The bathymetric skin is the edges shared by two depth or
+        /// dredged areas; a depth contour lies on the boundary when all its edges bound skin of
+        /// the earth areas. Edges that lie on one another (from VRIDMonotoneChainOverlapAction) are
+        /// equal when each lies wholly on the other, otherwise overlapping.
         /// </summary>
         private void Edges()
         {
@@ -376,9 +402,8 @@ namespace S57Lib
                 .SelectMany(s => s.FRID.FSPTS.Select(f => f.NAME).Distinct())
                 .GroupBy(n => n).Where(g => g.Count() > 1 && VRIDS.ContainsKey(g.Key) && VRIDS[g.Key].Geometry != null)
                 .Select(g => VRIDS[g.Key]).ToList();
-            var mcovrEdges = EdgeNames(S57Objects.OfType<M_COVR>());
             foreach (var depcnt in S57Objects.OfType<DEPCNT>())
-                depcnt.IsLocatedOnBoundary = Geomery.Coincident.FullCoincindent(depcnt.FRID, mcovrEdges);
+                depcnt.IsLocatedOnBoundary = depcnt.FullCoincidentToGroup1();
 
             var edges = VRIDS.Values.Where(v => v.RCNM == RCNM.VE && v.Geometry is LineString).ToList();
             foreach (var edge in edges)
@@ -392,7 +417,9 @@ namespace S57Lib
             {
                 var envelope = new Envelope(edge.Geometry.EnvelopeInternal);
                 envelope.ExpandBy(OverlapTolerance);
-                foreach (var other in EdgesSTRtree.Query(envelope).Where(o => o.RCID > edge.RCID))
+                // Each pair is taken in both orders: of two segments of equal length the action
+                // records only the first one's.
+                foreach (var other in EdgesSTRtree.Query(envelope).Where(o => o != edge))
                 {
                     var action = new VRIDMonotoneChainOverlapAction(edge, other, problemSegments, geo);
                     foreach (var mc1 in chains[edge])
@@ -432,7 +459,6 @@ namespace S57Lib
         /// </summary>
         private void Soundings()
         {
-            var depthAreas = S57Objects.Where(s => s is IDrval && (s is DEPARE || s is DRGARE) && s.FRID.PRIM == PRIM.A && (s.FRID.Geometry?.IsValid ?? false)).ToList();
             foreach (var soundg in S57Objects.OfType<SOUNDG>().Where(s => s.FRID.Geometry != null))
             {
                 var coordinates = soundg.FRID.Geometry.Coordinates;
@@ -444,7 +470,8 @@ namespace S57Lib
                         S57Object = soundg,
                         Coordinate = coordinates[i],
                         Index = i + 1,
-                        DRVAL = (IDrval)depthAreas.FirstOrDefault(d => d.FRID.Geometry.Covers(point)),
+                        DRVAL = (IDrval)STRtree.Query(point.EnvelopeInternal).FirstOrDefault(d => (d is DEPARE || d is DRGARE)
+                            && d.FRID.PRIM == PRIM.A && (d.FRID.Geometry?.IsValid ?? false) && d.FRID.Geometry.Covers(point)),
                     });
                 }
             }

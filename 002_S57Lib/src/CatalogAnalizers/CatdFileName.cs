@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 namespace S57Lib.CatalogAnalizers
 {
     /// <summary>
-    /// Each directory and file name in FILE is an 8.3 name of A-Z, 0-9 and _ (S-57 Part 3). A cell
+    /// Each directory and file name in FILE is an 8.3 name of A-Z, 0-9 and _. A cell
     /// file (extension 000 to 999) is named CCPXXXXX.EEE: producer code, navigational purpose 1 to
     /// 6, individual cell code (ENC Product Specification). The catalogue is CATALOG.031.
     /// </summary>

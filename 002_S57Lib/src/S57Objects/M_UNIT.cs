@@ -16,10 +16,7 @@ namespace S57Lib.S57Objects
             set;
         }
 
-        /// <summary>
-        /// HUNITS is checked against the same value set as DUNITS.
-        /// </summary>
-        [ForbiddenValidation, DUNITSValidation]
+        [ForbiddenValidation, HUNITSValidation]
         public int? HUNITS
         {
             get;

@@ -31,7 +31,8 @@ namespace S57Lib.Types
         public IEnumerable<string> RepeatedFields => repeatedFields;
 
         /// <summary>
-        /// False when the leader or directory is malformed or the record is cut short.
+        /// False when the stream ends inside the record; InvalidDataException when the leader,
+        /// directory or a field terminator is not valid ISO/IEC 8211.
         /// </summary>
         public bool Read(BinaryReader binaryReader)
         {
@@ -39,8 +40,10 @@ namespace S57Lib.Types
                 return false;
             int entrySize = Leader.SizeOfFieldTag + Leader.SizeOfFieldLength + Leader.SizeOfFieldPosition;
             byte[] directory = binaryReader.ReadBytes(Leader.BaseAddress - 24);
-            if (entrySize == 0 || directory.Length != Leader.BaseAddress - 24 || directory[^1] != FT || (directory.Length - 1) % entrySize != 0)
+            if (directory.Length != Leader.BaseAddress - 24)
                 return false;
+            if (entrySize == 0 || directory[^1] != FT || (directory.Length - 1) % entrySize != 0)
+                throw new InvalidDataException("Invalid ISO/IEC 8211 directory");
             List<Entry> entries = new List<Entry>();
             string dir = System.Text.Encoding.ASCII.GetString(directory, 0, directory.Length - 1);
             for (int p = 0; p < dir.Length; p += entrySize)
@@ -48,7 +51,7 @@ namespace S57Lib.Types
                 Entry entry = new Entry() { tag = dir.Substring(p, Leader.SizeOfFieldTag) };
                 if (!int.TryParse(dir.Substring(p + Leader.SizeOfFieldTag, Leader.SizeOfFieldLength), out entry.length)
                     || !int.TryParse(dir.Substring(p + Leader.SizeOfFieldTag + Leader.SizeOfFieldLength, Leader.SizeOfFieldPosition), out entry.position))
-                    return false;
+                    throw new InvalidDataException("Invalid ISO/IEC 8211 directory");
                 entries.Add(entry);
             }
             byte[] area = binaryReader.ReadBytes(Leader.RecordLength - Leader.BaseAddress);
@@ -60,7 +63,7 @@ namespace S57Lib.Types
                 int terminator = entry.tag == "ATTF" && AALL == 2 || entry.tag == "NATF" && NALL == 2 ? 2 : 1;
                 int end = entry.position + entry.length;
                 if (entry.length < terminator || end > area.Length || area[end - terminator] != FT || terminator == 2 && area[end - 1] != 0)
-                    return false;
+                    throw new InvalidDataException("Invalid ISO/IEC 8211 field " + entry.tag);
                 byte[] value = area.Skip(entry.position).Take(entry.length - terminator).ToArray();
                 if (fields.ContainsKey(entry.tag))
                 {

@@ -11,7 +11,7 @@ namespace S57Lib.Tests.Catalog
 {
     public class CatalogTests
     {
-        private static CellWriter Cell(string name, double s, double n) 
+        private static CellWriter Cell(string name, double s, double n)
         {
             // M_COVR over s-n N, 1-2 E: one closed edge, clockwise.
             var cell = new CellWriter { Dsnm = name };
@@ -89,6 +89,24 @@ namespace S57Lib.Tests.Catalog
             Assert.Contains(catalog.Errors, e => e.GetType() == error);
         }
 
+        /// <summary>A catalogue cut inside its DDR fails; cut inside a record, it keeps the CATDs before.</summary>
+        [Theory]
+        [InlineData(20, false, 0)]
+        [InlineData(-10, true, 1)]
+        public void UnreadableCatalogueGivesFailedToOpenExchangeSet(int cut, bool result, int catds)
+        {
+            var dir = Folder(out var entries);
+            var path = Path.Combine(Write(dir, entries.Take(2).ToList()), "CATALOG.031");
+            var bytes = File.ReadAllBytes(path);
+            File.WriteAllBytes(path, bytes.Take(cut > 0 ? cut : bytes.Length + cut).ToArray());
+            var catalog = new CatalogFile();
+
+            Assert.Equal(result, catalog.ReadFile(dir));
+
+            Assert.Equal(dir, Assert.IsType<FailedToOpenExchangeSet>(Assert.Single(catalog.Errors)).Directory);
+            Assert.Equal(catds, catalog.CATDs.Count);
+        }
+
         [Fact]
         public void MissingCatalogueIsReportedAndCellsStillRead()
         {
@@ -125,30 +143,6 @@ namespace S57Lib.Tests.Catalog
 
             Assert.DoesNotContain(reader.S57Trees["GB500001.000"].Errors, e => e.GetType().Name == "UpdateExtentsDontMatch");
             Assert.Contains(reader.S57Trees["GB500001.001"].Errors, e => e.GetType().Name == "UpdateExtentsDontMatch");
-        }
-    }
-}
-namespace S57Lib.Tests.Catalog
-{
-    public class Probe
-    {
-        [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        [InlineData(2)]
-        public void P(int k)
-        {
-            var dir = Directory.CreateTempSubdirectory("catalog").FullName;
-            var path = Path.Combine(dir, "CATALOG.031");
-            CellWriter.Catalog(path, ("GB500001.000", "BIN"), ("GB500002.000", "BIN"));
-            var b = File.ReadAllBytes(path);
-            if (k == 0) File.WriteAllBytes(path, b.Take(20).ToArray());
-            if (k == 1) File.WriteAllBytes(path, b.Take(b.Length - 10).ToArray());
-            if (k == 2) { b[b.Length - 60] = (byte)'x'; b[b.Length-59]=(byte)'y'; File.WriteAllBytes(path, b); }
-            var c = new S57Lib.Catalog();
-            bool r = false; Exception ex = null;
-            try { r = c.ReadFile(dir); } catch (Exception e) { ex = e; }
-            throw new Exception($"k={k} r={r} ex={ex?.GetType().Name}:{ex?.Message} errs={string.Join(",", c.Errors.Select(e => e.GetType().Name))} catds={c.CATDs.Count} len={b.Length}");
         }
     }
 }

@@ -102,6 +102,8 @@ namespace S57Lib.Tests.Records
             var u2 = CellWriter.Update(2);
             u2.Vector(RCNM.VE, 5, RUIN.M, 2).SGCC(CCUI.I, 2, 1).SG2D((51.5, 1.5));
             u2.Vector(RCNM.VE, 6, RUIN.M, 2).VRPC(VPUI.M, 2, 1).VRPT(RCNM.VC, 3, TOPI.E);
+            u2.Feature(17, 74, PRIM.P).FSPT(RCNM.VI, 7);
+            u2.Feature(10, 302, PRIM.A, RUIN.M, 2).ATTF((18, "2"));
             u2.Feature(11, 30, PRIM.L, RUIN.M, 2).FSPC(FSUI.I, 2, 1).FSPT(RCNM.VE, 5, ORNT.F);
             u2.Feature(15, 400, PRIM.N, RUIN.M, 2, 255).FFPC(FFUI.D, 1, 1);
             u2.Save(Path.Combine(dir, "US5TEST1.002"));
@@ -123,6 +125,7 @@ namespace S57Lib.Tests.Records
             Assert.Equal(new uint[] { 3, 3 }, V(map, RCNM.VE, 6).VRPTS.Select(p => p.NAME.RCID));
             Assert.Equal(new uint[] { 6, 5 }, F(map, 11).FSPTS.Select(p => p.NAME.RCID));
             Assert.Equal(14u, F(map, 15).FFPTS.Single().LNAM.FIDN);
+            Assert.Equal("2", F(map, 10).ATTFS.Single().ATVL);
         }
 
         [Theory]
@@ -236,13 +239,15 @@ namespace S57Lib.Tests.Records
         }
 
         [Theory]
-        [InlineData(100)]
-        [InlineData(3)]
-        public void A_cut_or_malformed_file_is_not_read(int cut)
+        [InlineData(false)]
+        [InlineData(true)]
+        public void A_cut_or_malformed_file_is_not_read(bool malformed)
         {
             string path = Path.Combine(Dir(), "C.000");
             byte[] bytes = Base().ToBytes();
-            File.WriteAllBytes(path, bytes.Take(bytes.Length - cut).ToArray());
+            if (malformed)
+                bytes[int.Parse(System.Text.Encoding.ASCII.GetString(bytes, 0, 5)) + 1] = (byte)'X';
+            File.WriteAllBytes(path, malformed ? bytes : bytes.Take(bytes.Length - 3).ToArray());
 
             Assert.False(new Map().ReadMap(path));
         }

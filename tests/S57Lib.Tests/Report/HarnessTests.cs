@@ -34,7 +34,8 @@ namespace S57Lib.Tests.Report
             var t2u = (Put("Official/T2/ENC_ROOT", "GB500002.001"), Put("Official/T2/ENC_ROOT", "GB500002.vld", full));
             var catalog = (Put("Official/T2/ENC_ROOT", "CATALOG.031"), Put("Official/T2", "ExchangeSet.vld", full));
             var o1 = (Put("Our/1559_E/N", "GB500003.000"), Put("Our/1559_E/N", "GB500003.vld", full));
-            var o2 = (Put("Our/T2000_E-IT5T2002/N", "GB500004.000"), Put("Our/T2000_E-IT5T2002/N", "GB500004.vld", full));
+            var o2 = (Put("Our/LL0055_T0545_C-3T424HN2/N", "GB500004.000"), Put("Our/LL0055_T0545_C-3T424HN2/N", "GB500004.vld", full));
+            Put("Official/T3/ENC_ROOT", "GB500006.000");
             Put("Our/Unlisted/N", "GB500005.000");
             Put("Our/Unlisted/N", "GB500005.vld", full);
 
@@ -46,7 +47,8 @@ namespace S57Lib.Tests.Report
                 var official = new OfficialTests(Tester.OfficialDir);
                 Assert.True(official.Parse(out var error));
                 Assert.Equal(new[] { ("Official/T2", catalog) }, official.CatalogsDic.Select(c => (c.Key, (c.Value.Item1, c.Value.Item2))));
-                Assert.Equal($"Отсутствует {Path.Combine(root, "Official/T1", "ExchangeSet.vld")}\n", error);
+                Assert.Equal(new[] { $"Отсутствует {Path.Combine(root, "Official/T1", "ExchangeSet.vld")}", "Official/T3 не содержит vld файла", "" }.Order(),
+                    error.Split('\n').Order());
 
                 var expected = new Dictionary<TestUpdate, (string, string)>
                 {
@@ -54,7 +56,7 @@ namespace S57Lib.Tests.Report
                     [new TestUpdate { Name = "Official/T2", Update = 0 }] = t2,
                     [new TestUpdate { Name = "Official/T2", Update = 1 }] = t2u,
                     [new TestUpdate { Name = "Our/1559_E", Update = 0 }] = o1,
-                    [new TestUpdate { Name = "Our/T2000_E-IT5T2002", Update = 0 }] = o2,
+                    [new TestUpdate { Name = "Our/LL0055_T0545_C-3T424HN2", Update = 0 }] = o2,
                 };
                 Assert.Equal(expected.OrderBy(e => e.Key.ToString()),
                     Tester.GetInstanse().allTests.Select(t => KeyValuePair.Create(t.Key, (t.Value.Item1, t.Value.Item2))).OrderBy(e => e.Key.ToString()));
@@ -100,9 +102,10 @@ namespace S57Lib.Tests.Report
                 Assert.Equal(0, XmlOutput.errorCount);
                 Assert.StartsWith("<!-- 0 ERRORS FOUND", File.ReadAllText(Path.Combine(dir, "vld_out_commented.xml")));
 
-                File.WriteAllText(reference, doc.Declaration + "\r\n" + doc.ToString().Replace("  ", "    ").Replace("\n", "\r\n"));
+                using (var writer = System.Xml.XmlWriter.Create(reference, new System.Xml.XmlWriterSettings { Indent = true, IndentChars = "    ", NewLineChars = "\r\n" }))
+                    doc.Save(writer);
                 XmlOutput.XmlWrite(errors, reference);
-                Assert.NotEqual(0, XmlOutput.errorCount);
+                Assert.Equal(1, XmlOutput.errorCount);
             }
             finally
             {

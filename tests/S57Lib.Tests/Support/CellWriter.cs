@@ -27,7 +27,7 @@ namespace S57Lib.Tests.Support
     /// upd.Vector(RCNM.VE, 3, RUIN.M, rver: 2).SGCC(CCUI.D, 1, 1);   // delete the first vertex
     /// upd.Feature(12, 129, PRIM.P, RUIN.D, rver: 2, fidn: 0);       // delete (FRID only)
     /// upd.Save(Path.Combine(dir, "US5TEST1.001"));
-    /// CellWriter.Catalog(Path.Combine(dir, "CATALOG.031"), "US5TEST1.000", "US5TEST1.001");
+    /// CellWriter.Catalog(Path.Combine(dir, "CATALOG.031"), ("US5TEST1.000", "BIN"), ("README.TXT", "ASC"));
     /// </code>
     /// </summary>
     public sealed class CellWriter
@@ -98,9 +98,9 @@ namespace S57Lib.Tests.Support
             File.WriteAllBytes(path, Iso8211(recs, 1, 1));
         }
 
-        /// <summary>CATALOG.031 listing binary files without extents and CRC.</summary>
-        public static void Catalog(string path, params string[] files) =>
-            Catalog(path, files.Select(f => (f, "BIN", "", "", "", "", "")).ToArray());
+        /// <summary>CATALOG.031 without extents and CRC (all entries in this form).</summary>
+        public static void Catalog(string path, params (string File, string Impl)[] entries) =>
+            Catalog(path, entries.Select(e => (e.File, e.Impl, "", "", "", "", "")).ToArray());
 
         /// <summary>Fixed-width text A(n)/R(n)/I(n), written without unit terminator.</summary>
         public static byte[] Fixed(string s) => Encoding.Latin1.GetBytes(s);

@@ -14,9 +14,9 @@ namespace S57Lib.S57CheckedAttribute.SBDARE
     public class NatsurNatquaCheckedAttribute : S57ObjectCheckedListAttribute
     {
         /// <summary>
-        /// Permitted NATSUR values per NATQUA. Only the rows known for sure are listed
-        /// (INT 1 J32-J34: fine, medium and coarse are used only for sand); a NATQUA missing here
-        /// is not checked.
+        /// Permitted NATSUR values per NATQUA. Only the rows known for sure are listed (INT 1,
+        /// section J: fine, medium and coarse are used only in relation to sand); a NATQUA missing
+        /// here is not checked.
         /// </summary>
         static readonly Dictionary<int, int[]> permittedNatsur = new Dictionary<int, int[]>
         {

@@ -18,7 +18,8 @@ namespace S57Lib.Types.Leader
         public int SizeOfFieldTag { get; private set; }
 
         /// <summary>
-        /// False when the stream ends inside the leader or a number is not numeric.
+        /// False when the stream ends inside the leader; InvalidDataException when it is not a leader
+        /// of this kind of record.
         /// </summary>
         public bool Read(BinaryReader binaryReader)
         {
@@ -28,14 +29,16 @@ namespace S57Lib.Types.Leader
             string s = System.Text.Encoding.ASCII.GetString(b);
             if (!int.TryParse(s.Substring(0, 5), out int recordLength) || !int.TryParse(s.Substring(12, 5), out int baseAddress)
                 || !char.IsDigit(s[20]) || !char.IsDigit(s[21]) || !char.IsDigit(s[23]))
-                return false;
+                throw new InvalidDataException("Invalid ISO/IEC 8211 leader");
             RecordLength = recordLength;
             LeaderIdentifier = s[6];
             BaseAddress = baseAddress;
             SizeOfFieldLength = s[20] - '0';
             SizeOfFieldPosition = s[21] - '0';
             SizeOfFieldTag = s[23] - '0';
-            return IsValid && BaseAddress > 24 && RecordLength >= BaseAddress;
+            if (!IsValid || BaseAddress <= 24 || RecordLength < BaseAddress)
+                throw new InvalidDataException("Invalid ISO/IEC 8211 leader");
+            return true;
         }
 
         /// <summary>
