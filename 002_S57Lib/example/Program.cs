@@ -36,7 +36,7 @@ if (!File.Exists(args[0]))
 var tree = new S57Tree(null);
 if (!tree.ReadFile(args[0]))
 {
-    Console.Error.WriteLine($"cannot read the cell {args[0]}: {tree.Errors.FirstOrDefault()?.Message}");
+    Console.Error.WriteLine($"cannot read the cell {args[0]}");
     return 1;
 }
 

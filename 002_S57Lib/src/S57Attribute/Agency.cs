@@ -45,7 +45,7 @@ namespace S57Lib.S57Attribute
         {
             var producers = new List<Producer>();
 
-            using (var csv = new CsvTextFieldParser("producerCode.csv"))
+            using (var csv = new CsvTextFieldParser(Path.Combine(AppContext.BaseDirectory, "producerCode.csv")))
             {
                 // The first two lines are header rows and are skipped. An empty or one-line file
                 // yields an empty list.
