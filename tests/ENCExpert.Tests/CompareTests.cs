@@ -13,7 +13,7 @@ namespace ENCExpert.Tests
     public class CompareTests
     {
         /// <summary>
-        /// A report as 7Cs Analyzer writes it: the metadata section, then one LogGroup per group,
+        /// A reference report: the metadata section, then one LogGroup per group,
         /// holding one LogGroup per error type with its entries.
         /// </summary>
         private static string WriteVld(string fileName, params (string Group, string Name, string Severity, int Count)[] types)

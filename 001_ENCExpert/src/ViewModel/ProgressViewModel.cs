@@ -182,12 +182,12 @@ namespace ENCExpert.ViewModel
         }
 
         /// <summary>
-        /// Asks for a 7Cs Analyzer report and shows the window comparing it with the selected chart;
+        /// Asks for a reference report and shows the window comparing it with the selected chart;
         /// a report that can't be read is told in a message.
         /// </summary>
         private void OpenVld(Func<string, Window> createWindow)
         {
-            var dialog = new OpenFileDialog { Filter = "Отчет 7Cs Analyzer (*.vld)|*.vld|Все файлы (*.*)|*.*" };
+            var dialog = new OpenFileDialog { Filter = "Эталонный отчет (*.vld)|*.vld|Все файлы (*.*)|*.*" };
             if (dialog.ShowDialog() != true)
                 return;
             try

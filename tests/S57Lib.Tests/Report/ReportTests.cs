@@ -107,9 +107,9 @@ namespace S57Lib.Tests.Report
             Assert.Contains("S57Error count 2. Vld error 1", text);
         }
 
-        /// <summary>7Cs writes an empty element as &lt;X/&gt;, which XmlTester reads as &lt;X&gt;&lt;/X&gt;.</summary>
+        /// <summary>A reference report writes an empty element as &lt;X/&gt;, which XmlTester reads as &lt;X&gt;&lt;/X&gt;.</summary>
         [Fact]
-        public void XmlTesterReadsTheReportAgainstOneIn7CsSpelling()
+        public void XmlTesterReadsTheReportAgainstOneInReferenceSpelling()
         {
             var errors = cell.Tree.Errors.Where(e => e.Title == "InvalidFeatureCode").ToList();
             var reference = Path.Combine(Directory.CreateTempSubdirectory("report").FullName, "GB500001.vld");
