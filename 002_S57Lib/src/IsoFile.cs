@@ -53,11 +53,6 @@ namespace S57Lib
 
         public FileInfo FileInfo { get; set; }
 
-        /// <summary>
-        /// The tree the records are read for, if any; each FRID gets it on creation.
-        /// </summary>
-        public S57Tree S57Tree { get; set; }
-
         protected virtual void CheckDatasetSize(long Length) { }
 
         protected virtual void ReadDdrException() { }
@@ -669,7 +664,6 @@ namespace S57Lib
                                     // and FSPT fields that follow it.
                                     case "FRID":
                                         FRID = new FRID(arrayIEnumerator);
-                                        FRID.S57Tree = S57Tree;
                                         Objects.Add(FRID);
 
                                         // A feature delete instruction may carry only its FRID

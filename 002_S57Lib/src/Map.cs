@@ -119,7 +119,6 @@ namespace S57Lib
                 // DSPM.
                 update.COMF = this.DSPM.COMF;
                 update.SOMF = this.DSPM.SOMF;
-                update.S57Tree = Base.S57Tree;
 
                 if (!update.ReadFile(updFilePath))
                 {
@@ -405,6 +404,7 @@ namespace S57Lib
 
             UpdateATTFS(fRID, uFRID, AALL, errors);
             UpdateNATFS(fRID, uFRID, NALL, errors);
+            UpdateNATFL2S(fRID, uFRID);
             UpdateFFPTS(fRID, uFRID, errors);
             CheckFFPTS(fRID, errors);
             UpdateFSPTS(fRID, uFRID, errors);
@@ -484,6 +484,26 @@ namespace S57Lib
                     }
 
                 }
+            }
+        }
+        /// <summary>
+        /// Same scheme as UpdateNATFS for the national attributes read at lexical level 2.
+        /// </summary>
+        private void UpdateNATFL2S(FRID fRID, FRID uFRID)
+        {
+            if (uFRID.NATFL2S == null) return;
+            foreach (var uNATF in uFRID.NATFL2S)
+            {
+                if (IsDelete(uNATF.ATVL, 2))
+                {
+                    fRID.NATFL2S?.RemoveAll(a => a.ATTL == uNATF.ATTL);
+                    continue;
+                }
+                var natf = fRID.NATFL2S?.Where(f => f.ATTL == uNATF.ATTL).ToList();
+                if (natf?.Count > 0)
+                    natf.ForEach(n => n.ATVL = uNATF.ATVL);
+                else
+                    (fRID.NATFL2S ??= new List<NATFL2>()).Add(uNATF);
             }
         }
         /// <summary>
@@ -704,11 +724,33 @@ namespace S57Lib
             }
 
             vRID.RVER += 1;
+            UpdateATTVS(vRID, uVRID);
             UpdateSG2DS(vRID, uVRID, errors);
             UpdateSG3DS(vRID, uVRID, errors);
             UpdateVRPTS(vRID, uVRID, errors);
             CheckVRPTS(vRID, errors);
             return true;
+        }
+
+        /// <summary>
+        /// Same scheme as UpdateATTFS for the attributes of a vector record.
+        /// </summary>
+        private void UpdateATTVS(VRID vRID, VRID uVRID)
+        {
+            if (uVRID.ATTVS == null) return;
+            foreach (var uATTV in uVRID.ATTVS)
+            {
+                if (IsDelete(uATTV.ATVL, 0))
+                {
+                    vRID.ATTVS?.RemoveAll(a => a.ATTL == uATTV.ATTL);
+                    continue;
+                }
+                var attv = vRID.ATTVS?.Where(a => a.ATTL == uATTV.ATTL).ToList();
+                if (attv?.Count > 0)
+                    attv.ForEach(a => a.ATVL = uATTV.ATVL);
+                else
+                    (vRID.ATTVS ??= new List<ATTV>()).Add(uATTV);
+            }
         }
 
         private void UpdateSG2DS(VRID vRID, VRID uVRID, List<Error> errors)

@@ -131,8 +131,6 @@ namespace S57Lib
             fileInfo = new FileInfo(fileName);
             StepProgress.Step = Step.ISO8221;
             var map = new Map();
-            // The records know their tree from the moment they are parsed.
-            map.Base.S57Tree = this;
             try
             {
                 var read = map.ReadMap(fileName);

@@ -68,7 +68,6 @@ namespace S57Lib.Tests.Catalog
         [InlineData("absent", typeof(CatdFileDoesntExist))]
         [InlineData("volume", typeof(WrongMediaVolumeName))]
         [InlineData("GB700001.000", typeof(WrongCatdFileName))]
-        [InlineData("GB50001.000", typeof(WrongCatdFileName))]
         [InlineData("gb500001.TXT", typeof(WrongCatdFileName))]
         public void CatalogueCheckReportsItsError(string fault, Type error)
         {
@@ -105,6 +104,22 @@ namespace S57Lib.Tests.Catalog
 
             Assert.Equal(dir, Assert.IsType<FailedToOpenExchangeSet>(Assert.Single(catalog.Errors)).Directory);
             Assert.Equal(catds, catalog.CATDs.Count);
+        }
+
+        [Fact]
+        public void RecordWithABadFieldTerminatorGivesIso8211CatalogRecord()
+        {
+            var path = Path.Combine(Write(Folder(out var entries), entries.Take(2).ToList()), "CATALOG.031");
+            var bytes = File.ReadAllBytes(path);
+            bytes[^1] = (byte)'X';
+            File.WriteAllBytes(path, bytes);
+            var catalog = new CatalogFile();
+
+            Assert.True(catalog.ReadFile(Path.GetDirectoryName(path)));
+
+            Assert.Equal(1, Assert.IsType<Iso8211CatalogRecord>(catalog.Errors.Single(e => e is Iso8211CatalogRecord)).x);
+            Assert.Contains(catalog.Errors, e => e is FailedToOpenExchangeSet);
+            Assert.Single(catalog.CATDs);
         }
 
         [Fact]

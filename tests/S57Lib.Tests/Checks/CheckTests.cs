@@ -77,6 +77,7 @@ namespace S57Lib.Tests.Checks
         [InlineData("4", "1", "")]
         [InlineData("6", "3", "6/3")]
         [InlineData("4,6/6", "2,1/4", "6/1")]
+        [InlineData("25", "1", "")]
         public void SbdareNatsurNatquaPairOutsideTheTableIsReportedOnce(string natsur, string natqua, string expected)
         {
             var errors = Check(Point(S57ObjectType.SBDARE, 50.5, 1.7, A(Attr.NATSUR, natsur), A(Attr.NATQUA, natqua)));

@@ -101,7 +101,7 @@ namespace S57Lib.Tests.Records
             u1.Save(Path.Combine(dir, "US5TEST1.001"));
             var u2 = CellWriter.Update(2);
             u2.Vector(RCNM.VE, 5, RUIN.M, 2).SGCC(CCUI.I, 2, 1).SG2D((51.5, 1.5));
-            u2.Vector(RCNM.VE, 6, RUIN.M, 2).VRPC(VPUI.M, 2, 1).VRPT(RCNM.VC, 3, TOPI.E);
+            u2.Vector(RCNM.VE, 6, RUIN.M, 2).ATTV((402, "2")).VRPC(VPUI.M, 2, 1).VRPT(RCNM.VC, 3, TOPI.E);
             u2.Feature(17, 74, PRIM.P).FSPT(RCNM.VI, 7);
             u2.Feature(10, 302, PRIM.A, RUIN.M, 2).ATTF((18, "2"));
             u2.Feature(11, 30, PRIM.L, RUIN.M, 2).FSPC(FSUI.I, 2, 1).FSPT(RCNM.VE, 5, ORNT.F);
@@ -123,6 +123,7 @@ namespace S57Lib.Tests.Records
             Assert.Equal(new[] { ((ushort)116, "Tower2"), ((ushort)75, "3") }, landmark.ATTFS.Select(a => (a.ATTL, a.ATVL)));
             Assert.Equal(new[] { 51.0, 51.5, 51.0, 50.0 }, V(map, RCNM.VE, 5).SG2DS.Select(s => s.YCOO));
             Assert.Equal(new uint[] { 3, 3 }, V(map, RCNM.VE, 6).VRPTS.Select(p => p.NAME.RCID));
+            Assert.Equal("2", V(map, RCNM.VE, 6).ATTVS.Single().ATVL);
             Assert.Equal(new uint[] { 6, 5 }, F(map, 11).FSPTS.Select(p => p.NAME.RCID));
             Assert.Equal(14u, F(map, 15).FFPTS.Single().LNAM.FIDN);
             Assert.Equal("2", F(map, 10).ATTFS.Single().ATVL);
@@ -219,6 +220,22 @@ namespace S57Lib.Tests.Records
             Assert.Equal("Łódź ☂", F(map, 10).NATFL2S.Single().ATVL);
             Assert.Equal("open", F(map, 11).ATTFS.Single().ATVL);
             Assert.Equal(new[] { "MissingUnitTerminator" }, Names(F(map, 11).Errors));
+        }
+
+        [Fact]
+        public void An_update_modifies_and_deletes_national_attributes_at_lexical_level_2()
+        {
+            string dir = Dir();
+            var cell = new CellWriter { Nall = 2 };
+            cell.Vector(RCNM.VI, 1).SG2D((10.0, 1.0));
+            cell.Feature(10, 74, PRIM.P).NATF((301, "Łódź"), (300, "x")).FSPT(RCNM.VI, 1);
+            cell.Save(Path.Combine(dir, "C.000"));
+            var upd = CellWriter.Update(1);
+            upd.Nall = 2;
+            upd.Feature(10, 74, PRIM.P, RUIN.M, 2).NATF((301, "Gdańsk"), (300, "\x7F"));
+            upd.Save(Path.Combine(dir, "C.001"));
+
+            Assert.Equal(new[] { ((ushort)301, "Gdańsk") }, F(Read(Path.Combine(dir, "C.001")), 10).NATFL2S.Select(a => (a.ATTL, a.ATVL)));
         }
 
         [Theory]

@@ -23,8 +23,9 @@ namespace S57Lib.S57CheckedAttribute.RCRTCL
             {
                 if (rcrtcl.FRID.Geometry is LineString line)
                 {
-                    // Only TRAFIC values 1, 2 and 3 are compared. Other values, and null, pass.
-                    if (rcrtcl.TRAFIC == 1 || rcrtcl.TRAFIC == 2 || rcrtcl.TRAFIC == 3)
+                    // Only TRAFIC values 1, 2 and 3 are compared. Other values, and null, pass, as
+                    // does a track without ORIENT.
+                    if ((rcrtcl.TRAFIC == 1 || rcrtcl.TRAFIC == 2 || rcrtcl.TRAFIC == 3) && rcrtcl.ORIENT != null)
                     {
                         if (Geomery.Direction.LineStringDirection(line, out double azimut_line))
                         {

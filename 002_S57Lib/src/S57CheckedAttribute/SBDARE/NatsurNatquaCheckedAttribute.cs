@@ -44,6 +44,9 @@ namespace S57Lib.S57CheckedAttribute.SBDARE
                 int natqua = sbdare.NATQUA[i];
                 // An empty piece (read as 0) is an unknown value and pairs with anything.
                 if (natsur == 0 || natqua == 0) continue;
+                // A NATSUR outside its code list (1-18) is an invalid value (2000b), which the
+                // 1780 message cannot name.
+                if (natsur > 18) continue;
                 if (permittedNatsur.TryGetValue(natqua, out var natsurs) && !natsurs.Contains(natsur))
                     errors.Add(new NatsurNatqua { S57Object = s57Object, NATSUR = natsur, NATQUE = natqua });
             }
