@@ -199,6 +199,21 @@ namespace S57Lib.Tests.Checks
         }
 
         [Theory]
+        [InlineData("357", false)]
+        [InlineData("180", true)]
+        [InlineData(null, false)]
+        public void OneWayTrackOrientAgainstItsGeodesicBearing(string orient, bool reported)
+        {
+            // Edge 101 runs due north.
+            var attrs = new List<(ushort, string)> { A(Attr.CATTRK, "1"), A(Attr.TRAFIC, "3") };
+            if (orient != null) attrs.Add(A(Attr.ORIENT, orient));
+
+            var errors = Check(Line(S57ObjectType.RCRTCL, 1.6, attrs.ToArray()));
+
+            Assert.Equal(reported, errors.Any(e => e.GetType().Name == "RcrtclOrient"));
+        }
+
+        [Theory]
         [InlineData("1,7", "559a")]
         [InlineData("3,4", "559b")]
         [InlineData("16,17", "559f")]
