@@ -40,6 +40,13 @@ namespace ENCExpert.Tests
             Assert.Equal(groups.Select(g => g.Text), report.FileNode.Groups.Select(g => g.Text));
             Assert.Equal(groups.SelectMany(g => g.Titles.SelectMany(t => t.Errors.Select(e => t.Text + " " + e.ErrorObjectText))),
                 report.FileNode.Groups.SelectMany(g => g.Titles.SelectMany(t => t.Errors.Select(e => t.Text + " " + e.ErrorObjectText))));
+
+            // A cut cell is not read: the map fails, with no error tree.
+            string cut = Path.Combine(dir, "GB000002.000");
+            File.WriteAllBytes(cut, File.ReadAllBytes(path)[..(int)(new FileInfo(path).Length / 2)]);
+            var cutMap = new Map(cut);
+            Assert.False(cutMap.Analize());
+            Assert.Equal((Status.Error, null), (cutMap.Status, cutMap.FileNode));
         }
     }
 }

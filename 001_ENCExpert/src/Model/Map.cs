@@ -186,9 +186,6 @@ namespace ENCExpert.Model
             try
             {
                 isValid = S57Tree.ReadFile(FileName);
-                // Any read that does not throw counts as valid, whatever ReadFile returned; only
-                // an exception marks the map as failed.
-                isValid = true;
             }
             catch
             {
