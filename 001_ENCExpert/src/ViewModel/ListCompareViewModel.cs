@@ -128,7 +128,7 @@ namespace ENCExpert.ViewModel
         private void Generate()
         {
             // An error type is listed when it exists in only one map, when its counts differ, when
-            // some error of map 1 has no match in map 2, or when both maps report different real
+            // some error of either map has no match in the other, or when both maps report different real
             // counts for it.
             foreach (KeyValuePair<string, List<Err>> g in error1)
             {
@@ -154,6 +154,8 @@ namespace ENCExpert.ViewModel
                         count = false;
                     }
                 }
+                if (error2[g.Key].Any(e => !e.HaveSame))
+                    count = false;
                 // The real counts are compared only when both maps have an entry for this key; a
                 // missing entry on either side never adds the title.
                 if (g.Value.Count != error2[g.Key].Count || !count || vldMap1.RealErrorCount.ContainsKey(g.Key) && vldMap2.RealErrorCount.ContainsKey(g.Key) && vldMap1.RealErrorCount[g.Key] != vldMap2.RealErrorCount[g.Key])
