@@ -281,9 +281,9 @@ namespace S57Lib.Geomery
 
             var sa = AccuracyOfDepth(valsou.Value, catzoc.Value);
 
-            // Exact floating-point equality, so a stored SOUACC must equal the formula result bit
-            // for bit.
-            return sa == souacc;
+            // Compared as decimals, so a stored SOUACC matches the formula result up to its
+            // rounding error.
+            return (decimal)sa == (decimal)souacc.Value;
         }
 
         public static bool TryGetZone(S57Object obj, out int zone)
@@ -407,9 +407,13 @@ namespace S57Lib.Geomery
                     }
                     else
                     {
-                        // Above 1000 no band applies, so zone stays 0 while the method still
-                        // returns true.
-                        if (valsou <= 1000)
+                        // Above 1000 no band applies, so the actual depth is used as in
+                        // ZoneOfConfidence.
+                        if (valsou > 1000)
+                        {
+                            zone = ZoneOfConfidence(valsou.Value, souacc.Value);
+                        }
+                        else
                         {
                             if (souacc <= 10.5)
                             {
