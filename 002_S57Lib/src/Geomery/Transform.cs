@@ -22,10 +22,10 @@ namespace S57Lib.Geomery
 
         public static Coordinate LatLonToUtm(Coordinate coordinate, ICoordinateTransformation transform)
         {
-            // The UTM transform gets latitude first and longitude second, the reverse of
+            // The UTM transform gets longitude first and latitude second, like
             // LatLonToMercator, so callers must pair each helper with the transform it was made
             // for.
-            double[] result = transform.MathTransform.Transform(new double[] { coordinate.Y, coordinate.X });
+            double[] result = transform.MathTransform.Transform(new double[] { coordinate.X, coordinate.Y });
             return new Coordinate { X = result[0], Y = result[1] };
         }
 
@@ -69,7 +69,7 @@ namespace S57Lib.Geomery
 
         public static Coordinate LatLonToMercator(Coordinate coordinate, ICoordinateTransformation transform)
         {
-            // This transform takes longitude first, unlike LatLonToUtm.
+            // This transform takes longitude first, like LatLonToUtm.
             double[] result = transform.MathTransform.Transform(new double[] { coordinate.X, coordinate.Y });
             return new Coordinate { X = result[0], Y = result[1] };
         }
