@@ -915,7 +915,7 @@ namespace S57Lib
                 // Builds the list of valid indexes for the message. For example, with 3 pointers
                 // it reads "1, 2 or 3", and with 1 pointer just "1".
                 string str = "1";
-                for (int v = 2; v <= vRID.VRPTS.Count(); v++)
+                for (int v = 2; v <= (vRID.VRPTS?.Count() ?? 0); v++)
                 {
                     if (v == vRID.VRPTS.Count()) str = str + " or " + v; else str = str + ", " + v;
                 }
