@@ -419,8 +419,8 @@ namespace S57Lib.Object.FeatureAnalizer
                     }
                     line.Add(fspt);
                     // Open interior edges are gathered until the chain closes and then start a new
-                    // ring. Edges left in an unclosed chain at the end are dropped without an
-                    // error.
+                    // ring. Edges left in an unclosed chain at the end form one more ring, whose
+                    // geometry check follows below.
                     if (IsClosed(line))
                     {
                         interiors.Add(new LinearRingFSPTS() { FSPTS = line });
@@ -431,6 +431,11 @@ namespace S57Lib.Object.FeatureAnalizer
                 {
                     return false;
                 }
+            }
+
+            if (line != null)
+            {
+                interiors.Add(new LinearRingFSPTS() { FSPTS = line });
             }
 
             // Any inner ring whose geometry check fails rejects the whole boundary.
