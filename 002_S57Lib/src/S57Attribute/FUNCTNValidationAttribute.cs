@@ -4,8 +4,8 @@ namespace S57Lib.S57Attribute
     {
         protected override bool Check(int i)
         {
-            // The range starts at 2, so code 1 fails along with any code above 42.
-            return 2 <= i && i <= 42;
+            // The range starts at 1; any code above 42 fails.
+            return 1 <= i && i <= 42;
         }
     }
 }
