@@ -54,6 +54,8 @@ namespace S57Lib.S57CheckedAttribute.BRIDGE
                     {
                         // An unsurveyed area is related when it covers, overlaps, crosses or lies
                         // inside the bridge. Areas that only touch the bridge are left out.
+                        if (!(s57Object.FRID.Geometry?.IsValid ?? false))
+                            break;
                         if (s57Object.FRID.Geometry.CoveredBy(a.FRID.Geometry) ||
                             s57Object.FRID.Geometry.Overlaps(a.FRID.Geometry) ||
                             s57Object.FRID.Geometry.Crosses(a.FRID.Geometry) ||
