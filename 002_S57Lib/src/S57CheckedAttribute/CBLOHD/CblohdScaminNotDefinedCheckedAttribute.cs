@@ -46,7 +46,8 @@ namespace S57Lib.S57CheckedAttribute.CBLOHD
                         }
 
                     foreach (var unsare in s57Object.FRID.S57Tree.S57Objects.Where(u =>
-                                 u is UNSARE && u.FRID.PRIM == PRIM.A && (u.FRID.Geometry?.IsValid ?? false)))
+                                 u is UNSARE && u.FRID.PRIM == PRIM.A && (u.FRID.Geometry?.IsValid ?? false) &&
+                                 (s57Object.FRID.Geometry?.IsValid ?? false)))
                         if (s57Object.FRID.Geometry.CoveredBy(unsare.FRID.Geometry) ||
                             s57Object.FRID.Geometry.Crosses(unsare.FRID.Geometry))
                             ss57Objects.Add(unsare);
