@@ -54,11 +54,11 @@ namespace S57Lib.S57CheckedAttribute.CONVYR
 
                     foreach (S57Objects.S57Object aggregatedObject in s57Object.FRID.S57Tree.S57Objects
                         .Where(s =>
+                            s57Object.FRID.Geometry?.IsValid == true &&
                             s is S57Objects.UNSARE && s.FRID.PRIM == Object.Feature.PRIM.A && s.FRID.Geometry?.IsValid == true)
                         )
                     {
-                        // Geometry is not null-checked here, so an object without geometry would
-                        // throw.
+                        // Only reached when the object's own geometry is present and valid.
                         if (s57Object.FRID.Geometry.CoveredBy(aggregatedObject.FRID.Geometry) ||
                             s57Object.FRID.Geometry.Overlaps(aggregatedObject.FRID.Geometry) ||
                             s57Object.FRID.Geometry.Crosses(aggregatedObject.FRID.Geometry) ||
