@@ -16,9 +16,9 @@ namespace S57Lib.S57CheckedAttribute.DRYDOC
             if (s57Object.FRID.Geometry?.IsValid != true || s57Object.FRID.PRIM is not PRIM.A)
                 return null;
 
-            // Unlike the dyke rule, an existing but invalid land geometry is not caught here and
-            // goes on to the spatial predicates.
-            if (s57Object.FRID.S57Tree.LndareGeometry is null)
+            // As in the dyke rule, a missing or invalid land geometry is reported here and does
+            // not go on to the spatial predicates.
+            if (s57Object.FRID.S57Tree.LndareGeometry?.IsValid != true)
                 return new DrydocNotCoveredByLndare { FRID = s57Object.FRID };
 
             if (!s57Object.FRID.Geometry.CoveredBy(s57Object.FRID.S57Tree.LndareGeometry))
