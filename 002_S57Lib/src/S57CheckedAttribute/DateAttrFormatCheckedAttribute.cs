@@ -11,8 +11,8 @@ namespace S57Lib.S57CheckedAttribute
     public class DateAttrFormatCheckedAttribute : S57ObjectCheckedListAttribute
     {
         /// <summary>
-        /// The list is a field of the instance and is never cleared, so errors from earlier calls
-        /// stay and are returned again by later ones.
+        /// The list is a field of the instance and is replaced at the start of each call, so each
+        /// call returns only the errors of its own object.
         /// </summary>
         protected List<Error> errors { get; set; } = new List<Error>();
         /// <summary>
@@ -21,6 +21,7 @@ namespace S57Lib.S57CheckedAttribute
         /// </summary>
         internal override List<Error>? Check(S57Object s57Object)
         {
+            errors = new List<Error>();
             if (s57Object is IDate u)
             {
                 // A null date is not checked; only given values must match a format.
