@@ -41,9 +41,9 @@ namespace S57Lib.S57CheckedAttribute
                 if (m_qual?.TECSOU == null || !m_qual.TECSOU.SequenceEqual(tecsouValues))
                     continue;
 
-                // An M_QUAL checked against itself covers itself, so it is listed as its own
-                // duplicate.
-                if(s57Object.FRID.Geometry.CoveredBy(metaObj.FRID.Geometry))
+                // An M_QUAL checked against itself covers itself, so it is skipped and not listed
+                // as its own duplicate.
+                if(!ReferenceEquals(metaObj, s57Object) && s57Object.FRID.Geometry.CoveredBy(metaObj.FRID.Geometry))
                     relatedDuplicateObj.Add(metaObj);
             }
 
