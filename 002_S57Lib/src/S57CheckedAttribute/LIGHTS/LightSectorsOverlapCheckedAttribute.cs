@@ -189,9 +189,9 @@ namespace S57Lib.S57CheckedAttribute.LIGHTS
                         (
                             sectr2.SECTR1 < sectr2.SECTR2
                             && 
-                            sectr2.SECTR1 < sectr1.SECTR1
+                            sectr2.SECTR1 <= sectr1.SECTR1
                             && 
-                            sectr2.SECTR2 > sectr1.SECTR2
+                            sectr2.SECTR2 >= sectr1.SECTR2
                         )
                     )
                     {
