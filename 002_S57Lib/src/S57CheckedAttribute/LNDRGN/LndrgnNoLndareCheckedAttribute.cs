@@ -46,7 +46,7 @@ namespace S57Lib.S57CheckedAttribute.LNDRGN
                 foreach (S57Objects.LNDARE lndare in s57Object.FRID.S57Tree.S57Objects.OfType<S57Objects.LNDARE>()
                                                 .Where(s => (s.FRID.PRIM == PRIM.P ||
                                                        s.FRID.PRIM == PRIM.L))
-                                                .Where(s => s.FRID.Geometry.IsValid)
+                                                .Where(s => s.FRID.Geometry?.IsValid ?? false)
                                                     )
                 {
                     if (s57Object.FRID.Geometry.Intersects(lndare.FRID.Geometry))
