@@ -22,9 +22,9 @@ namespace S57Lib.S57CheckedAttribute.M_SDAT
                     {
                         if (item.FRID.Geometry?.IsValid == true)
                         {
-                            // Overlaps alone would miss full containment, so CoveredBy is also
-                            // checked.
-                            if (s57Object.FRID.Geometry.Overlaps(item.FRID.Geometry) || s57Object.FRID.Geometry.CoveredBy(item.FRID.Geometry))
+                            // Overlaps alone would miss full containment, so CoveredBy and Covers
+                            // are also checked.
+                            if (s57Object.FRID.Geometry.Overlaps(item.FRID.Geometry) || s57Object.FRID.Geometry.CoveredBy(item.FRID.Geometry) || s57Object.FRID.Geometry.Covers(item.FRID.Geometry))
                                 neededObjects.Add(item);
                         }
                     }
