@@ -20,9 +20,9 @@ namespace S57Lib.S57CheckedAttribute.M_VDAT
                     {
                         if (item.FRID.Geometry?.IsValid == true)
                         {
-                            // Overlaps misses containment, so CoveredBy is added; an item lying
-                            // inside this object is found when the item is checked itself.
-                            if (s57Object.FRID.Geometry.Overlaps(item.FRID.Geometry) || s57Object.FRID.Geometry.CoveredBy(item.FRID.Geometry))
+                            // Overlaps misses containment, so CoveredBy and Covers are added; an item lying
+                            // inside this object is found here as well.
+                            if (s57Object.FRID.Geometry.Overlaps(item.FRID.Geometry) || s57Object.FRID.Geometry.CoveredBy(item.FRID.Geometry) || s57Object.FRID.Geometry.Covers(item.FRID.Geometry))
                                 neededObjects.Add(item);
                         }
                     }
