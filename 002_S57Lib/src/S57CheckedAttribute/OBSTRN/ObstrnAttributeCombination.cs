@@ -13,10 +13,10 @@ namespace S57Lib.S57CheckedAttribute.OBSTRN
         internal override Error Check(S57Object s57Object)
         {
             var obstrn = (S57Lib.S57Objects.OBSTRN)s57Object;
-            // Unknown sounding: WATLEV 3 to 5 are accepted, and the repeated ValsouUnknown call
-            // makes any WATLEV pass when QUASOU is null or has 2 and nothing else is set.
+            // Unknown sounding: WATLEV 3 to 5, or an unknown WATLEV, is accepted when QUASOU is
+            // null or has 2 and nothing else is set.
             if (!obstrn.VALSOU.HasValue  && obstrn.ValsouUnknown() &&
-                ((obstrn.WATLEV == 3 || obstrn.WATLEV == 4 || obstrn.WATLEV == 5) || obstrn.ValsouUnknown())
+                ((obstrn.WATLEV == 3 || obstrn.WATLEV == 4 || obstrn.WATLEV == 5) || obstrn.WatlewUnknown())
                 && (obstrn.QUASOU == null || obstrn.QUASOU.Contains(2))
                 && (obstrn.TECSOU == null)
                 && (!obstrn.SOUACC.HasValue)
