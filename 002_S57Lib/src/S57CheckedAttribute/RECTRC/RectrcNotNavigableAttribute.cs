@@ -115,8 +115,8 @@ namespace S57Lib.S57CheckedAttribute.RECTRC
                 }
             }
 
-            // Line tracks test every line relation, but an area counts only when the whole track
-            // lies inside it. A line that merely crosses land is not reported.
+            // Line tracks test every line relation; an area counts when the track lies inside it
+            // or crosses it.
             if (s57Object.FRID.PRIM == PRIM.L)
             {
                 foreach (var rel in relationsNavGround)
@@ -124,6 +124,12 @@ namespace S57Lib.S57CheckedAttribute.RECTRC
                     if (rel.FRID.PRIM == PRIM.A)
                     {
                         if (s57Object.FRID.Geometry.Within(rel.FRID.Geometry))
+                        {
+                            objsInteract.Add(rel.FRID);
+                            continue;
+                        }
+
+                        if (s57Object.FRID.Geometry.Crosses(rel.FRID.Geometry))
                         {
                             objsInteract.Add(rel.FRID);
                             continue;
@@ -167,6 +173,12 @@ namespace S57Lib.S57CheckedAttribute.RECTRC
                     if (rel.FRID.PRIM == PRIM.A)
                     {
                         if (s57Object.FRID.Geometry.Within(rel.FRID.Geometry))
+                        {
+                            objsInteract.Add(rel.FRID);
+                            continue;
+                        }
+
+                        if (s57Object.FRID.Geometry.Crosses(rel.FRID.Geometry))
                         {
                             objsInteract.Add(rel.FRID);
                             continue;
