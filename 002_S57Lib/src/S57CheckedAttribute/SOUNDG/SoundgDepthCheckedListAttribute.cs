@@ -52,8 +52,8 @@ namespace S57Lib.S57CheckedAttribute.SOUNDG
 
             foreach (var test in errorCheckes)
             {
-                // Rule 1769 applies only when EXPSOU is not 3.
-                if (test == "1769" && soundg.EXPSOU == 3) continue;
+                // Rules 1768 and 1769 apply only when EXPSOU is not 3.
+                if ((test == "1768" || test == "1769") && soundg.EXPSOU == 3) continue;
                 // The 1770 rules apply only when EXPSOU is 3, so for any one sounding the two
                 // groups never both run.
                 if ((test == "1770a" || test == "1770b" || test == "1770c") && soundg.EXPSOU != 3) continue;
