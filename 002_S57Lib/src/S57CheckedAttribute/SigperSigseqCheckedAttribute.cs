@@ -15,6 +15,7 @@ namespace S57Lib.S57CheckedAttribute
         internal override Error Check(S57Object s57Object)
         {
             double sum = 0;
+            decimal decimalSum = 0;
             // Setting en-US makes Double.Parse read "." as the decimal separator. This changes the
             // culture of the current thread for all later code as well.
             System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US", false);
@@ -31,7 +32,9 @@ namespace S57Lib.S57CheckedAttribute
                         // Brackets are removed so that eclipse durations count the same as light
                         // durations.
                         var item2 = item1.Replace("(", "").Replace(")", "");
-                        sum += Double.Parse(item2);
+                        var duration = Double.Parse(item2);
+                        sum += duration;
+                        decimalSum += (decimal)duration;
                     }
 
                     var sigper = s57Object.GetType().GetProperty("SIGPER");
@@ -51,9 +54,9 @@ namespace S57Lib.S57CheckedAttribute
                         vsigperstring = vsigper.ToString("0.#####e+00", CultureInfo.InvariantCulture);
                     }
 
-                    // The comparison is exact, so a sum with a binary rounding error can differ
-                    // from SIGPER.
-                    if (vsigper != sum)
+                    // The comparison uses decimal values, so binary rounding in the sum does not
+                    // make it differ from SIGPER.
+                    if ((decimal)vsigper != decimalSum)
                     {
                         return new SigperSigseq()
                         {
