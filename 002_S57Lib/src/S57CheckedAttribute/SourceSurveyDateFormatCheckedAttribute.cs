@@ -14,6 +14,7 @@ namespace S57Lib.S57CheckedAttribute
         protected List<Error> errors { get; set; } = new List<Error>();
         internal override List<Error> Check(S57Object s57Object)
         {
+            errors = new List<Error>();
             // Only a known SORDAT value is checked, so an absent or unknown value raises nothing.
             if (s57Object.Attributes.HasKnown(Attr.SORDAT))
             {
