@@ -15,6 +15,7 @@ namespace S57Lib.S57CheckedAttribute
         protected List<Error> errors { get; set; } = new List<Error>();
         internal override List<Error> Check(S57Object s57Object)
         {
+            errors = new List<Error>();
             if (s57Object is ITime timeObject)
             {
                 // Null values are skipped; only values that are present and malformed are
