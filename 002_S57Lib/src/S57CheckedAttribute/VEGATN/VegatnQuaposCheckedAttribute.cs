@@ -31,12 +31,9 @@ public class VegatnQuaposCheckedAttribute : S57ObjectCheckedAttribute
         // Attribute label 402 is read as QUAPOS here; the value is held as a string.
         var ix = edge.ATTVS.FindIndex(a => a.ATTL == 402);
 
-        // An edge with attributes but no label 402 is skipped, while an edge with no attributes at
-        // all is reported.
-        if (ix < 0)
-          continue;
-
-        if (edge.ATTVS[ix].ATVL == "4")
+        // An edge with attributes but no label 402 is reported, as is an edge with no attributes at
+        // all.
+        if (ix >= 0 && edge.ATTVS[ix].ATVL == "4")
           allow = false;
       }
 
