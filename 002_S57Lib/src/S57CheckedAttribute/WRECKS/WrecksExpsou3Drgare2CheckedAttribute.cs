@@ -15,8 +15,10 @@ public class WrecksExpsou3Drgare2CheckedAttribute : S57ObjectCheckedAttribute
   {
     var wRECKS = (S57Objects.WRECKS)s57Object;
 
-    // Unlike the two sibling checks, no primitive or geometry validity test on the wreck comes
-    // first.
+    // As in the two sibling checks, a wreck without valid geometry is skipped.
+    if (!(s57Object.FRID.Geometry?.IsValid ?? false))
+      return null;
+
     if (!wRECKS.Attributes.HasKnown(Attr.VALSOU))
       return null;
 
