@@ -10,7 +10,7 @@ namespace S57Lib.S57DocumentAnalizer
     public class DepthPoint
     {
         public Object.NAME NAME { get; set; }
-        public int Index { get; set; }
+        public int? Index { get; set; }
         public NetTopologySuite.Geometries.Coordinate Coordinate { get; set; }
 
         public S57Objects.S57Object SOUNDG { get; set; }
