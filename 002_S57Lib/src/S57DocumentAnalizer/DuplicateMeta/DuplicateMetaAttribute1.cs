@@ -72,6 +72,7 @@ namespace S57Lib.S57DocumentAnalizer.DuplicateMeta
                         else if (objMain is SOUNDG && objMain.FRID.FSPTS?.Count > 0 && objMain.FRID.S57Tree.VRIDS.ContainsKey(objMain.FRID.FSPTS[0].NAME))
                         {
                             VRID VRID = objMain.FRID.S57Tree.VRIDS[objMain.FRID.FSPTS[0].NAME];
+                            int vridCountBefore = vridRelatedObjects.Count;
                             if (objMain.FRID.Geometry is Point)
                             {
                                 if (objMain.FRID.Geometry.Within(objMeta.FRID.Geometry))
@@ -97,10 +98,9 @@ namespace S57Lib.S57DocumentAnalizer.DuplicateMeta
                                     }
                                 }
                             }
-                            // The list is shared across all meta features for this feature, so a
-                            // point match found for an earlier meta feature also makes this one
-                            // count as related.
-                            if (vridRelatedObjects.Count > 0)
+                            // The list is shared across all meta features for this feature, so only
+                            // point matches added for this meta feature make it count as related.
+                            if (vridRelatedObjects.Count > vridCountBefore)
                             {
                                 RelatedObjects.Add(objMeta);
                             }
