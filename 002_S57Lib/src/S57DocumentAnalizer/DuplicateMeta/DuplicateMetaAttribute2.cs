@@ -52,6 +52,7 @@ namespace S57Lib.S57DocumentAnalizer.DuplicateMeta
                         }
                         else if (objMain is SOUNDG && objMain.FRID.FSPTS?.Count > 0 && objMain.FRID.S57Tree.VRIDS.ContainsKey(objMain.FRID.FSPTS[0].NAME))
                         {
+                            int vridCountBefore = vridRelatedObjects.Count;
                             VRID VRID = objMain.FRID.S57Tree.VRIDS[objMain.FRID.FSPTS[0].NAME];
                             if (objMain.FRID.Geometry is NetTopologySuite.Geometries.Point)
                             {
@@ -77,9 +78,9 @@ namespace S57Lib.S57DocumentAnalizer.DuplicateMeta
                                     }
                                 }
                             }
-                            // Vectors collected while checking earlier meta features also satisfy
-                            // this test, since the list is kept per feature, not per meta feature.
-                            if (vridRelatedObjects.Count > 0)
+                            // Only vectors added for this meta feature count, since the list is
+                            // kept per feature, not per meta feature.
+                            if (vridRelatedObjects.Count > vridCountBefore)
                             {
                                 RelatedObjects.Add(objMeta);
                             }
