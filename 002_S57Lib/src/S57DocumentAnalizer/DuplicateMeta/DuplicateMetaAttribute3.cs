@@ -98,7 +98,7 @@ public class DuplicateMetaAttribute3(S57Tree s57Tree) : DocumentAnalizer(s57Tree
                     if (vRIDrelated.Count > 0)
                     {
                         VRIDrelatedObjects.AddRange(vRIDrelated);
-                        relatedObjects.Add(s57meta);
+                        if (!relatedObjects.Contains(s57meta)) relatedObjects.Add(s57meta);
                     }
                 }
             }
