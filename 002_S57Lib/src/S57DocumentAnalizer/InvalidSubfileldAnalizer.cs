@@ -105,12 +105,13 @@ namespace S57Lib.S57DocumentAnalizer
 
 
             //Special Error
-            double stedValue = Double.Parse(this.S57Tree.DSID.STED.Replace('.', ','));
+            double stedValue;
+            bool stedParsed = Double.TryParse(this.S57Tree.DSID.STED, NumberStyles.Float, CultureInfo.InvariantCulture, out stedValue);
             // Reports a second, message-only error when STED does not round-trip through the
             // "00.0" format. For example "3.1" parses to 3.1 and formats as "03.1", so it gets
-            // this extra error. The parse above uses the current culture after swapping '.' for
-            // ',', so its result depends on the thread culture.
-            if (this.S57Tree.DSID.STED != stedValue.ToString("00.0", CultureInfo.InvariantCulture))
+            // this extra error. The parse above uses the invariant culture, and a value that does
+            // not parse as a number also gets this extra error.
+            if (!stedParsed || this.S57Tree.DSID.STED != stedValue.ToString("00.0", CultureInfo.InvariantCulture))
             {
                 this.S57Tree.Errors.Add(new S57Lib.S57DocumentError.InvalidSubfieldValue()
                 {
