@@ -23,7 +23,7 @@ namespace S57Lib.S57DocumentAnalizer.MORFAC_NS
         {
             // Land areas are merged once so facilities spanning several adjoining land polygons
             // are tested against the combined land.
-            Geometry lndare = new UnaryUnionOp(S57Tree.S57Objects.Where(s => s is LNDARE).Where(s => s.FRID.PRIM == PRIM.A).Select(s=>s.FRID.Geometry).Where(g => g?.IsValid == true).ToList()).Union();
+            Geometry lndare = new UnaryUnionOp(S57Tree.S57Objects.Where(s => s is LNDARE).Where(s => s.FRID.PRIM == PRIM.A).Select(s=>s.FRID.Geometry).Where(g => g?.IsValid == true).ToList()).Union() ?? GeometryFactory.Default.CreatePolygon();
             // The list holds nullable ints so Contains works directly on a WATLEV that may be
             // null. A null WATLEV is never matched.
             var watlevValues = new List<int?> { 1, 2, 6 };
