@@ -31,12 +31,12 @@ namespace S57Lib.S57DocumentAnalizer.PYLONS_NS {
                                      where s.FRID.PRIM == PRIM.A
                                      where s.FRID.Geometry?.IsValid ?? false
                                      select s).ToList()) {
-                // Unlike the shoreline check, the union result is not tested for null or validity
+                // Unlike the shoreline check, the union result is not tested for validity
                 // before use.
-                if (!pylons.FRID.Geometry.CoveredBy( landareUnion)) {
+                if (landareUnion == null || !pylons.FRID.Geometry.CoveredBy( landareUnion)) {
                     // On a partial overlap, the part outside land is resolved to edges. A pylon
                     // entirely off land is reported as a whole object.
-                    if (pylons.FRID.Geometry.Overlaps( landareUnion)) {
+                    if (landareUnion != null && pylons.FRID.Geometry.Overlaps( landareUnion)) {
                         Geometry overlapArea = pylons.FRID.Geometry.Difference( landareUnion );
                         GeometryPartOfArea geometryPartOfArea = new GeometryPartOfArea();
                         geometryPartOfArea.GetPartArea(pylons.FRID, overlapArea, out List<FRID> frids, out List<Object.Spatial.VRID> vrids);
