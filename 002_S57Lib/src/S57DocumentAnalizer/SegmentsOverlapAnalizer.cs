@@ -483,6 +483,8 @@ namespace S57Lib.S57DocumentAnalizer
                     pP = p;
                 }
             }
+            if (newCoordinates.Count < 2)
+                newCoordinates.Add(vrid.Value.Geometry.Coordinates[vrid.Value.Geometry.Coordinates.Count() - 1]);
             return newCoordinates;
         }
 
