@@ -34,7 +34,7 @@ namespace S57Lib.S57DocumentAnalizer.TSSLPT_NS
             // counting as its own neighbour.
             List<S57Object> others_list = S57Tree.S57Objects.Where(s => s is S57Objects.TSSLPT || s is S57Objects.TSSCRS || s is S57Objects.TSSRON).Where(s => s.FRID.PRIM == Object.Feature.PRIM.A).Where(g => g.FRID.Geometry?.IsValid ?? false).ToList();
 
-            var tselnesList = S57Tree.S57Objects.OfType<TSELNE>().Where(s => s.FRID.PRIM == Object.Feature.PRIM.A).Where(g => g.FRID.Geometry?.IsValid ?? false).ToList();
+            var tselnesList = S57Tree.S57Objects.OfType<TSELNE>().Where(s => s.FRID.PRIM == Object.Feature.PRIM.L).Where(g => g.FRID.Geometry?.IsValid ?? false).ToList();
 
             foreach (var tsslpf in tsslpt_list)
             {
