@@ -32,10 +32,10 @@ namespace S57Lib.S57DocumentAnalizer
                 .GroupBy(e => e.edgeName)
                 .ToList();
 
-            // Unlike the area query, this does not skip coverage features with null pointers or
+            // Unlike the area query, this does not skip coverage features with
             // NoFeatureGeom errors.
             var notTruncatedipplications = S57Tree.S57Objects.OfType<M_COVR>()
-                .Where(s => s.CATCOV == 1)
+                .Where(s => s.CATCOV == 1 && s.FRID.FSPTS != null)
                 .SelectMany(s => s.FRID.FSPTS, (s, f) => new{ fspt = f})
                 .Select(a => a.fspt.NAME)
                 .ToList();
