@@ -64,7 +64,7 @@ namespace S57Lib.S57DocumentAnalizer
     {
       // Great-circle central angle from the spherical law of cosines, with degrees converted to
       // radians.
-      double angle = Math.Acos((SinR(a.Y) * SinR(b.Y)) + (CosR(a.Y) * CosR(b.Y) * CosR(a.X - b.X))); /*radians*/
+      double angle = Math.Acos(Math.Min(1.0, Math.Max(-1.0, (SinR(a.Y) * SinR(b.Y)) + (CosR(a.Y) * CosR(b.Y) * CosR(a.X - b.X))))); /*radians*/
 
       // Mean Earth radius in metres turns the angle into a ground distance.
       return angle * 6371000.0;
