@@ -13,16 +13,16 @@ namespace S57Lib.S57ObjectAttribute
         public override bool IsValid(object? value)
         {
             // The value must not be null. The property is looked up by name, so a type without
-            // VERDAT passes.
-            PropertyInfo? verdatProperty = value!.GetType().GetProperty("VERDAT");
-            // M_HOPA always passes, even with VERDAT set.
+            // HORDAT passes.
+            PropertyInfo? hordatProperty = value!.GetType().GetProperty("HORDAT");
+            // M_HOPA always passes, even with HORDAT set.
             if (value is M_HOPA)
             {
                 return true;
             }
 
-            // Any other object is valid only when VERDAT is absent or unset.
-            return verdatProperty?.GetValue(value) is null;
+            // Any other object is valid only when HORDAT is absent or unset.
+            return hordatProperty?.GetValue(value) is null;
         }
     }
 }
