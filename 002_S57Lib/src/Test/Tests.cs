@@ -175,7 +175,6 @@ namespace S57Lib.Test
                     }
                     else
                     {
-                        int i = 0;
                         foreach (var f_001_0 in f_001)
                         {
                             TestUpdate testUpdate;
@@ -189,20 +188,19 @@ namespace S57Lib.Test
                             }
                             testUpdate.Update = f_001_0.Key;
 
-                            // The report for the i-th entry in f_001 is looked up by update number
-                            // i, not by the file's own extension number, so a gap in the update
-                            // files shifts the pairing.
-                            var regex2 = new Regex(string.Format("^{0}_edtn"+@"\d+"+"_upd{1}" + "." + "vld"+"$",name0, i));
+                            // The report for each entry in f_001 is looked up by the file's own
+                            // extension number.
+                            var regex2 = new Regex(string.Format("^{0}_edtn"+@"\d+"+"_upd{1}" + "." + "vld"+"$",name0, f_001_0.Key));
                             var files2 = dirInfo.GetFiles("*.vld").Where(f => regex2.IsMatch(f.Name)).ToArray();
                             // The last update is paired with the plain name0.vld report, not an
                             // edition/update report, and is skipped when that file is absent.
-                            if (i == f_001.Count - 1)
+                            if (f_001_0.Key == f_001.Keys.Max())
                             {
                                 var pu = Path.Combine(dirInfo.FullName, name0 + ".vld");
                                 if (!File.Exists(pu))
                                 {
-                                    // A skipped entry leaves i unchanged, so every later update is
-                                    // matched against the same update number as this one.
+                                    // A skipped entry gets no report; other updates are matched by
+                                    // their own update numbers.
                                     continue;
                                 }
                                 dic[testUpdate] = new Tuple<string, string>(f_001_0.Value, pu);
@@ -219,7 +217,6 @@ namespace S57Lib.Test
                                 }
                                 dic[testUpdate] = new Tuple<string, string>(f_001_0.Value, files2[0].FullName);
                             }
-                            i++;
                         }
                     }
                 }
