@@ -204,7 +204,7 @@ namespace S57Lib.XmlGeometry.GeometryPartOfFRID
                 List<VRID> edges = fRID.GetEdges();
                 // One edge is handed back only when the match is unambiguous; with several edges,
                 // or none, vRIDs stays null.
-                if (edges.Count == 1)
+                if (edges != null && edges.Count == 1)
                     vRIDs = new List<VRID> { edges[0] };
 
                 return true;
