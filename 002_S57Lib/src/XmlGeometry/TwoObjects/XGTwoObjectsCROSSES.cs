@@ -57,18 +57,11 @@ namespace S57Lib.XmlGeometry.TwoObjects
         /// </summary>
         private bool LinesCrosses(Geometry geometry, FRID line, FRID line2, out List<FRID> fRIDs, out List<VRID> vRIDs)
         {
-            // Both geometries are cast to LineString. A MultiLineString gives null here and fails
-            // on the coordinate access.
+            // Endpoints are taken from every LineString part of both geometries, so single lines and
+            // multi-lines are both accepted.
             fRIDs = new List<FRID>();
             vRIDs = new List<VRID>();
-            var ls = line.Geometry as LineString;
-            var ls2 = line2.Geometry as LineString;
-            var pointSelf= new MultiPoint(new[]{
-                new Point(ls.Coordinates[0]),
-                new Point(ls.Coordinates[^1]),
-                new Point(ls2.Coordinates[0]),
-                new Point(ls2.Coordinates[^1])
-            });
+            var pointSelf= new MultiPoint(EndPoints(line.Geometry, line2.Geometry));
             // Crossings at either line's endpoints are ignored. If only such points remain, the
             // pair is not reported.
             geometry = geometry.Difference(pointSelf);
@@ -84,21 +77,29 @@ namespace S57Lib.XmlGeometry.TwoObjects
         /// </summary>
         private bool LineAreaCrosses(Geometry geomerty, FRID line, out List<FRID> fRIDs, out List<VRID> vRIDs)
         {
-            // The input is assumed to be a single LineString, as in LinesCrosses.
+            // The input may be a LineString or a multi-line, as in LinesCrosses.
             fRIDs = new List<FRID>();
             vRIDs = new List<VRID>();
-            var ls = line.Geometry as LineString;
-            var pointSelf = new MultiPoint(new[]
-            {
-                new Point(ls.Coordinates[0]),
-                new Point(ls.Coordinates[^1])
-            });
+            var pointSelf = new MultiPoint(EndPoints(line.Geometry));
             // Endpoints of the line are removed from the crossing, leaving only interior boundary
             // contacts. An empty result still returns true.
             geomerty=geomerty.Difference(pointSelf);
             var xmlLine = new XmlGeometry.GeometryPartOfFRID.GeometryPartOfLine();
             xmlLine.GetPartLine(line,geomerty, out fRIDs, out vRIDs);
             return true;
+        }
+
+        private static Point[] EndPoints(params Geometry[] geometries)
+        {
+            var points = new List<Point>();
+            foreach (var g in geometries)
+                for (int i = 0; i < g.NumGeometries; i++)
+                    if (g.GetGeometryN(i) is LineString part && !part.IsEmpty)
+                    {
+                        points.Add(new Point(part.Coordinates[0]));
+                        points.Add(new Point(part.Coordinates[^1]));
+                    }
+            return points.ToArray();
         }
     }
 }
