@@ -46,7 +46,8 @@ namespace S57Lib.S57CheckedAttribute.PIPOHD
                             }
                         }
                         // Only valid area UNSARE features are tested against the pipe geometry.
-                        var listCheckUNSARE = s57Object.FRID.S57Tree.S57Objects.Where(u => u is UNSARE && u.FRID.PRIM == PRIM.A && (u.FRID.Geometry?.IsValid ?? false)).ToList();
+                        var listCheckUNSARE = s57Object.FRID.S57Tree.S57Objects.Where(u => u is UNSARE && u.FRID.PRIM == PRIM.A && (u.FRID.Geometry?.IsValid ?? false) &&
+                                                                                 (s57Object.FRID.Geometry?.IsValid ?? false)).ToList();
                         foreach (var unsare in listCheckUNSARE)
                         {
                             if (s57Object.FRID.Geometry.CoveredBy(unsare.FRID.Geometry) ||

@@ -51,7 +51,8 @@ namespace S57Lib.S57CheckedAttribute.PIPSOL
                         }
                         // Only valid area UNSARE features are tested, so CoveredBy and Crosses are
                         // given area operands.
-                        var listCheckUNSARE = s57Object.FRID.S57Tree.S57Objects.Where(u => u is UNSARE && u.FRID.PRIM == PRIM.A && (u.FRID.Geometry?.IsValid ?? false)).ToList();
+                        var listCheckUNSARE = s57Object.FRID.S57Tree.S57Objects.Where(u => u is UNSARE && u.FRID.PRIM == PRIM.A && (u.FRID.Geometry?.IsValid ?? false) &&
+                                                                                 (s57Object.FRID.Geometry?.IsValid ?? false)).ToList();
                         foreach (var unsare in listCheckUNSARE)
                         {
                             if (s57Object.FRID.Geometry.CoveredBy(unsare.FRID.Geometry) ||
