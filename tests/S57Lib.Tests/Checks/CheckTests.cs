@@ -241,5 +241,74 @@ namespace S57Lib.Tests.Checks
 
             Assert.Equal(expected, string.Join(" ", errors.Where(e => e is not InvalidAttributeValue9).Select(e => e.GetType().Name)));
         }
+
+        [Theory]
+        [InlineData("6", true)]
+        [InlineData("3", false)]
+        [InlineData("", false)]
+        public void ObstructionOfUnknownDepthTakesWatlev3To5OrUnknown(string watlev, bool reported)
+        {
+            var errors = Check(Point(S57ObjectType.OBSTRN, 50.5, 1.7, A(Attr.VALSOU, ""), A(Attr.WATLEV, watlev)));
+
+            Assert.Equal(reported, errors.OfType<S57ObjectError.OBSTRN.ObstrnAttributeCombination>().Any());
+        }
+
+        [Theory]
+        [InlineData(1.2, 1.4, false, true)]
+        [InlineData(1.5, 1.7, true, true)]
+        [InlineData(1.5, 1.7, false, false)]
+        public void RecommendedTrackCrossingLandOrADryAreaIsNotNavigable(double from, double to, bool dryArea, bool reported)
+        {
+            // The track runs east along 50.5N; the land lies west of 1.31E, the dry area on 1.6-1.8E.
+            var cell = TreeTests.WellFormed();
+            if (dryArea)
+            {
+                Square(cell, 1.6);
+                cell.Feature(101, (ushort)S57ObjectType.SBDARE, PRIM.A).ATTF(A(Attr.WATLEV, "2")).FSPT(RCNM.VE, 101, ORNT.F, USAG.E);
+            }
+            cell.Vector(RCNM.VC, 110).SG2D((50.5, from));
+            cell.Vector(RCNM.VC, 111).SG2D((50.5, to));
+            cell.Vector(RCNM.VE, 112).VRPT(RCNM.VC, 110, TOPI.B).VRPT(RCNM.VC, 111, TOPI.E);
+            cell.Feature(100, (ushort)S57ObjectType.RECTRC, PRIM.L).ATTF(A(Attr.CATTRK, "1")).FSPT(RCNM.VE, 112);
+
+            Assert.Equal(reported, Check(cell).Any(e => e.GetType().Name == "RectrcNotNavigable"));
+        }
+
+        [Theory]
+        [InlineData(S57ObjectType.M_SDAT, "SoundingDatumOverlap")]
+        [InlineData(S57ObjectType.M_VDAT, "VerticalDatumOfDataOverlap")]
+        public void DatumAreaHoldingAnotherOneOverlapsIt(S57ObjectType objl, string expected)
+        {
+            var cell = Area(objl, 1.6);
+            cell.Vector(RCNM.VC, 102).SG2D((50.45, 1.65));
+            cell.Vector(RCNM.VE, 103).VRPT(RCNM.VC, 102, TOPI.B).VRPT(RCNM.VC, 102, TOPI.E)
+                .SG2D((50.55, 1.65), (50.55, 1.75), (50.45, 1.75));
+            cell.Feature(101, (ushort)objl, PRIM.A).FSPT(RCNM.VE, 103, ORNT.F, USAG.E);
+
+            Assert.Contains(Check(cell), e => e.GetType().Name == expected);
+        }
+
+        [Theory]
+        [InlineData("10", "20", true)]
+        [InlineData("20", "30", false)]
+        public void CoLocatedLightsWithOverlappingSectors(string sectr1, string sectr2, bool reported)
+        {
+            var cell = Point(S57ObjectType.LIGHTS, 50.5, 1.7, A(Attr.SECTR1, "10"), A(Attr.SECTR2, "20"));
+            cell.Feature(101, (ushort)S57ObjectType.LIGHTS, PRIM.P).ATTF(A(Attr.SECTR1, sectr1), A(Attr.SECTR2, sectr2)).FSPT(RCNM.VI, 100);
+
+            Assert.Equal(reported, Check(cell).Any(e => e.GetType().Name == "LightSectorsOverlap"));
+        }
+
+        [Theory]
+        [InlineData("1", "SoundgLessEqDrval1")]
+        [InlineData("3", "SoundgExpsou3Depare")]
+        public void SoundingAtTheShoalLimitOfItsDepthArea(string expsou, string expected)
+        {
+            var cell = TreeTests.WellFormed();
+            cell.Vector(RCNM.VI, 100).SG3D((50.5, 1.7, 0.0));
+            cell.Feature(100, (ushort)S57ObjectType.SOUNDG, PRIM.P).ATTF(A(Attr.EXPSOU, expsou)).FSPT(RCNM.VI, 100);
+
+            Assert.Equal(expected, string.Join(" ", Check(cell).Where(e => e.No.StartsWith("17")).Select(e => e.GetType().Name)));
+        }
     }
 }

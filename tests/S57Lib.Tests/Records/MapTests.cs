@@ -199,10 +199,14 @@ namespace S57Lib.Tests.Records
             u2.Feature(40, 74, PRIM.P, RUIN.M, 2).ATTF((116, "X"));
             u2.Vector(RCNM.VI, 1, RUIN.D, 2).SG2D((1.0, 1.0));
             u2.Save(Path.Combine(dir, "US5TEST1.002"));
+            var u3 = CellWriter.Update(3);
+            u3.Vector(RCNM.VI, 2, RUIN.M, 2).VRPC(VPUI.I, 0, 1).VRPT(RCNM.VC, 3, TOPI.B);
+            u3.Save(Path.Combine(dir, "US5TEST1.003"));
 
             Assert.Equal(new[] { "RelatedObjDoesntExistFSPT" }, Names(Read(Path.Combine(dir, "US5TEST1.001")).Errors));
             Assert.Equal(new[] { "ImportError", "InvalidRVER", "UpdateObjDoesntExist", "FieldsAfterDelete" },
                 Names(Read(Path.Combine(dir, "US5TEST1.002")).Errors));
+            Assert.Equal(new[] { "InvalidSubfieldValue" }, Names(Read(Path.Combine(dir, "US5TEST1.003")).Errors));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using S57Lib.Object;
 using S57Lib.Object.Feature;
 using S57Lib.Object.FeatureError.AreaError;
 using S57Lib.Progress;
+using S57Lib.S57Attribute;
 using S57Lib.S57DocumentError;
 using S57Lib.S57DocumentError.InvalidRCNM;
 using S57Lib.S57ObjectError;
@@ -180,6 +181,27 @@ namespace S57Lib.Tests.Tree
 
             Assert.True(tree.Coincindent.IsCoincindent(coalne, depcnt, out _, out var haveProblemVRID));
             Assert.Equal(problem, haveProblemVRID);
+        }
+
+        /// <summary>
+        /// A drying mooring facility or pylon area in a cell with no land at all is not covered by
+        /// land.
+        /// </summary>
+        [Theory]
+        [InlineData(S57ObjectType.MORFAC, "MorfacWatlevLndare")]
+        [InlineData(S57ObjectType.PYLONS, "PylonsNotCoveredByLndare")]
+        public void DryingStructureInACellWithoutLandIsNotCoveredByLand(S57ObjectType objl, string error)
+        {
+            var cell = new CellWriter { Dsnm = "GB500001.000", Agen = 540 };
+            cell.Vector(RCNM.VC, 1).SG2D((50.4, 1.6));
+            Edge(cell, 2, 1, 1, (50.6, 1.6), (50.6, 1.8), (50.4, 1.8));
+            cell.Feature(10, 302, PRIM.A).ATTF((18, "1")).FSPT(RCNM.VE, 2, ORNT.F, USAG.C);
+            cell.Feature(11, (ushort)objl, PRIM.A).ATTF(((ushort)Attr.WATLEV, "2")).FSPT(RCNM.VE, 2, ORNT.F, USAG.E);
+
+            var tree = Read(cell, out var read);
+
+            Assert.True(read);
+            Assert.Contains(tree.Errors, e => e.GetType().Name == error);
         }
 
         [Fact]
