@@ -23,8 +23,7 @@ namespace S57Lib.Geomery
         public static Coordinate LatLonToUtm(Coordinate coordinate, ICoordinateTransformation transform)
         {
             // The UTM transform gets longitude first and latitude second, like
-            // LatLonToMercator, so callers must pair each helper with the transform it was made
-            // for.
+            // LatLonToMercator.
             double[] result = transform.MathTransform.Transform(new double[] { coordinate.X, coordinate.Y });
             return new Coordinate { X = result[0], Y = result[1] };
         }

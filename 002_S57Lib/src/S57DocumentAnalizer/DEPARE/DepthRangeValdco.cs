@@ -242,9 +242,9 @@ namespace S57Lib.S57DocumentAnalizer.DEPARE_NS
                                         {
                                             // EXPSOU 1 (within the range of depth of the
                                             // surrounding area): DRVAL1 must be shallower than the
-                                            // hazard. Example: DRVAL1 5 with a hazard at 3 is
-                                            // accepted and MinDepth becomes 3; a hazard at 5 marks
-                                            // the area invalid.
+                                            // hazard. Example: DRVAL1 5 with a hazard at 7 is
+                                            // accepted and MinDepth becomes 7; a hazard at 5 or 3
+                                            // marks the area invalid.
                                             if (((hazard is OBSTRN) && ((hazard as OBSTRN).EXPSOU == 1)) ||
                                                 ((hazard is UWTROC) && ((hazard as UWTROC).EXPSOU == 1)) ||
                                                 ((hazard is WRECKS) && ((hazard as WRECKS).EXPSOU == 1)) ||
