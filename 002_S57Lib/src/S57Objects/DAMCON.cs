@@ -34,10 +34,10 @@ public class DAMCON
 	public List<int>? NATCON { set; get; }
 	public string? NOBJNM { set; get; }
 	public string? OBJNAM { set; get; }
-	public List<int>? VERACC { set; get; }
+	public double? VERACC { set; get; }
 	[S57Attribute.VERDATValidation]
 	public int? VERDAT { set; get; }
-	public List<int>? VERLEN { set; get; }
+	public double? VERLEN { set; get; }
 	public string? INFORM { set; get; }
 	public string? NINFOM { set; get; }
 	public string? NTXTDS { set; get; }

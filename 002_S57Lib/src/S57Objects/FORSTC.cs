@@ -24,7 +24,7 @@ namespace S57Lib.S57Objects
         public string OBJNAM { get; set; }
         public double? VERACC { get; set; }
         [VERDATValidation]
-        public int VERDAT { get; set; }
+        public int? VERDAT { get; set; }
         public double? VERLEN { get; set; }
         public string INFORM { get; set; }
         public string NINFOM { get; set; }

@@ -20,8 +20,8 @@ namespace S57Lib.S57Objects
         public string OBJNAM { get; set; }
         [STATUSValidation]
         public List<int> STATUS { get; set; }
-        public double VERACC { get; set; }
-        public double VERLEN { get; set; }
+        public double? VERACC { get; set; }
+        public double? VERLEN { get; set; }
         [WATLEVValidation]
         public int? WATLEV { get; set; }
         public string INFORM { get; set; }

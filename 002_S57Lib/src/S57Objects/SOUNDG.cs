@@ -47,7 +47,7 @@ namespace S57Lib.S57Objects
         /// <summary>
         /// Quality of horizontal measurement of sounding (metres)
         /// </summary>
-        public double SOUACC { get; set; }
+        public double? SOUACC { get; set; }
 
 
         /// <summary>

@@ -310,5 +310,37 @@ namespace S57Lib.Tests.Checks
 
             Assert.Equal(expected, string.Join(" ", Check(cell).Where(e => e.No.StartsWith("17")).Select(e => e.GetType().Name)));
         }
+
+        [Fact]
+        public void PointFeatureWithAUsageIsCritical()
+        {
+            var cell = TreeTests.WellFormed();
+            cell.Vector(RCNM.VI, 100).SG2D((50.5, 1.7));
+            cell.Feature(100, (ushort)S57ObjectType.LNDMRK, PRIM.P).FSPT(RCNM.VI, 100, usag: USAG.E);
+
+            Assert.Equal(Cat.C, Read(cell).Errors.Single(e => e.GetType().Name == "PointFeatureUSAG").Cat);
+        }
+
+        [Theory]
+        [InlineData("SY(BRTHNO01);SY(BOYSAW12);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)", false)]
+        [InlineData("SY(BRTHNO01);SY(BOYSAW12); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)", true)]
+        public void NewobjPassesOnlyAsATableEntry(string symins, bool reported)
+        {
+            var errors = Check(Point(S57ObjectType.NEWOBJ, 50.5, 1.7, A(Attr.CLSDEF, "A Virtual object marking safe water"),
+                A(Attr.CLSNAM, "Virtual AtoN, Safe Water"), A(Attr.SYMINS, symins)));
+
+            Assert.Equal(reported, errors.OfType<S57ObjectError.NEWOBJ.NewobjDefn>().Any());
+        }
+
+        [Fact]
+        public void VerticalAttributesKeepTheirReadValueOrStayUnset()
+        {
+            var dam = Read(Point(S57ObjectType.DAMCON, 50.5, 1.7, A(Attr.VERLEN, "12.5"))).S57Objects.OfType<DAMCON>().Single();
+            var fort = Read(Point(S57ObjectType.FORSTC, 50.5, 1.7)).S57Objects.OfType<FORSTC>().Single();
+
+            Assert.Equal("12.5", $"{dam.VERLEN}");
+            Assert.DoesNotContain(dam.FRID.Errors, e => e.GetType().Name == "ListAttributeFormat");
+            Assert.Null(fort.VERDAT);
+        }
     }
 }

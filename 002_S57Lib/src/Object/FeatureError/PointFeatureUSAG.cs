@@ -45,9 +45,9 @@ namespace S57Lib.Object.FeatureError
         public override string Solution => "Set USAG to 255 (null).";
 
         /// <summary>
-        /// Category E, although the header comment gives severity I (Critical).
+        /// Category C: severity I (Critical), as the header comment gives.
         /// </summary>
-        public override Errors.Cat Cat => Errors.Cat.E;
+        public override Errors.Cat Cat => Errors.Cat.C;
 
         public override string ObjectsText => this.FSPT.ToString();
 

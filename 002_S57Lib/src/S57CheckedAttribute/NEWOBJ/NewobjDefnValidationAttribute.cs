@@ -21,73 +21,73 @@ namespace S57Lib.S57CheckedAttribute.NEWOBJ
             {
                 CLSDEF="A Virtual object which indicates navigable water lies northwards",
                 CLSNAM = "Virtual AtoN, North Cardinal",
-                SYMINS = "SY(BRTHNO01);SY(BCNCAR01); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BCNCAR01);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object which indicates navigable water lies eastwards",
                 CLSNAM = "Virtual AtoN, East Cardinal",
-                SYMINS = "SY(BRTHNO01);SY(BCNCAR02); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BCNCAR02);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object which indicates navigable water lies southwards",
                 CLSNAM = "Virtual AtoN, South Cardinal",
-                SYMINS = "SY(BRTHNO01);SY(BCNCAR03); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BCNCAR03);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object which indicates navigable water lies westwards",
                 CLSNAM = "Virtual AtoN, West Cardinal",
-                SYMINS = "SY(BRTHNO01);SY(BCNCAR04); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BCNCAR04);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object marking the port side of a channel",
                 CLSNAM = "Virtual AtoN, Port Lateral",
-                SYMINS = "SY(BRTHNO01);SY(BOYLAT24); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BOYLAT24);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object marking the starboard side of a channel",
                 CLSNAM = "Virtual AtoN, Starboard Lateral",
-                SYMINS = "SY(BRTHNO01);SY(BOYLAT13); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BOYLAT13);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object marking the port side of a channel",
                 CLSNAM = "Virtual AtoN, Port Lateral",
-                SYMINS = "SY(BRTHNO01);SY(BOYLAT23); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BOYLAT23);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object marking the starboard side of a channel",
                 CLSNAM = "Virtual AtoN, Starboard Lateral",
-                SYMINS = "SY(BRTHNO01);SY(BOYLAT14); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BOYLAT14);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object marking an isolated danger",
                 CLSNAM = "Virtual AtoN, Isolated Danger",
-                SYMINS = "SY(BRTHNO01);SY(BCNISD21); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BCNISD21);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object marking safe water",
                 CLSNAM = "Virtual AtoN, Safe Water",
-                SYMINS = "SY(BRTHNO01);SY(BOYSAW12); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BOYSAW12);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object used to mark an area or feature referred to in nautical documents",
                 CLSNAM = "Virtual AtoN, Special Purpose",
-                SYMINS = "SY(BRTHNO01);SY(BOYSPP11); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BOYSPP11);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             },
             new Defenition
             {
                 CLSDEF="A Virtual object marking a wreck",
                 CLSNAM = "Virtual AtoN, Wreck Marking",
-                SYMINS = "SY(BRTHNO01);SY(BOYSPP11); TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
+                SYMINS = "SY(BRTHNO01);SY(BOYSPP11);TX('V-AIS',3,2,2,'15110',2,0,CHMGD,11)"
             }
         };
 
